@@ -1,0 +1,92 @@
+using System;
+using System.Reflection;
+using System.Collections.Generic;
+using System.IO;
+using System.ComponentModel;
+using System.Data;
+
+namespace ObdeTix.Classlar
+{
+    public static class clsTools
+    {
+        public static DataTable ToDataTable<T>(IList<T> data)
+        {
+            PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(typeof(T));
+            DataTable table = new DataTable();
+            foreach (PropertyDescriptor prop in properties)
+            {
+                // DataColumn cannot hold a Nullable type, so int? becomes an int column and nulls
+                // go in as DBNull.
+                table.Columns.Add(prop.Name, Nullable.GetUnderlyingType(prop.PropertyType) ?? prop.PropertyType);
+            }
+            foreach (T item in data)
+            {
+                DataRow row = table.NewRow();
+                foreach (PropertyDescriptor prop in properties)
+                    row[prop.Name] = prop.GetValue(item) ?? DBNull.Value;
+                table.Rows.Add(row);
+            }
+            return table;
+        }
+
+        public static string Path
+        {
+            get
+            {
+                string result = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+                return result;
+            }
+        }
+        public static string MyConnect
+        {
+            // The database file is data\RBS.sdf under the folder given by Path.
+            get { return string.Format("Data Source={0}{1}{2}{3}; Persist Security Info = False;", Path, @"\data\", "RBS", ".sdf"); }
+        }
+
+        public static string YouConnect { get; set; }
+        public static string FrmNo { get; set; }
+        public static string DnmNo { get; set; }
+        public static string DbLisans
+        {
+            get { return "DB_LICENSE_PLACEHOLDER"; }
+        }
+        public static string DbConfig
+        {
+            get { return "DB_CONFIG_PLACEHOLDER"; }
+        }
+        public static string DbUser
+        {
+            get { return "Usr5145"; }
+        }
+
+        public static string KayitKodu { get; set; }
+        public static bool YeniYazdirma { get; set; }
+
+        public static DateTime FirstWeekDay
+        {
+            get
+            {
+                DateTime result; ;
+                int x = (int)DateTime.Now.DayOfWeek;
+                // Weeks run Monday to Sunday. DayOfWeek counts Sunday as 0, so Sunday steps back 6
+                // days, and Wednesday (3) steps back 2.
+                if (x == 0)
+                    result = DateTime.Now.AddDays(-6)._ToDateTimeOnly();
+                else
+                    result = DateTime.Now.AddDays(1 - x)._ToDateTimeOnly();
+                return result;
+            }
+        }
+        public static DateTime LastWeekDay
+        {
+            get
+            {
+                // Monday plus 6 days is that week's Sunday.
+                DateTime result = FirstWeekDay.AddDays(6)._ToDateTimeOnly();
+                return result;
+            }
+        }
+
+
+    }
+}
