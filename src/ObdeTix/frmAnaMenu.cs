@@ -1,6 +1,5 @@
 using System;
 using System.Reflection;
-using ObdeTix.Properties;
 using System.Windows.Forms;
 using System.Diagnostics;
 using System.Data;
@@ -8,7 +7,7 @@ using ObdeTix.Classlar;
 using System.Drawing;
 using System.Data.SqlServerCe;
 using ObdeTix.VeriGuncelleme;
-using ObdeTix.SatisImzala;
+using ObdeTix.Ortak_Formlar;
 using MinoDor.VeriGuncelleme;
 namespace ObdeTix
 {

@@ -68,7 +68,7 @@ namespace ObdeTix.Classlar
         {
             // Returns an unopened connection. The caller is responsible for opening and disposing
             // it.
-            return new SqlConnection(str);
+            return new SqlConnection(clsTools.SunucuBaglantisi(str));
         }
 
         #region CompactDB
@@ -115,24 +115,24 @@ namespace ObdeTix.Classlar
         /// </summary>
         /// <param name="ConnectionStrings"></param>
         /// <param name="komut"></param>
-        /// <param name="komutTipi"></param>
-        /// <param name="arguman"></param>
+        /// <param name="KomutTipi"></param>
+        /// <param name="KomutArgumanlari"></param>
         /// <returns></returns>
         public DataTable CeExecuteReader(string ConnectionStrings, string komut,
-                                       CommandType komutTipi,
-                                       params KomutArgumanlari_[] arguman)
+                                       CommandType KomutTipi = CommandType.Text,
+                                       params KomutArgumanlari_[] KomutArgumanlari)
         {
             DataTable ds = new DataTable();
             SqlCeConnection cn = new SqlCeConnection(ConnectionStrings);
             SqlCeCommand cmd = new SqlCeCommand(komut, cn);
-            cmd.CommandType = komutTipi;
+            cmd.CommandType = KomutTipi;
 
             // Parameters are added before the try, so a null array passed in place of the params
             // list throws straight to the caller. The names must match the placeholders in komut.
             // AddWithValue takes the parameter type from the runtime type of each value.
-            if (arguman.ToList().Count > 0)
+            if (KomutArgumanlari.ToList().Count > 0)
             {
-                foreach (KomutArgumanlari_ arg in arguman.ToList())
+                foreach (KomutArgumanlari_ arg in KomutArgumanlari.ToList())
                     cmd.Parameters.AddWithValue(arg.ParametreAdi, arg.Parametre);
             }
 
@@ -166,22 +166,22 @@ namespace ObdeTix.Classlar
         /// </summary>
         /// <param name="ConnectionStrings"></param>
         /// <param name="komut"></param>
-        /// <param name="komutTipi"></param>
-        /// <param name="arguman"></param>
+        /// <param name="KomutTipi"></param>
+        /// <param name="KomutArgumanlari"></param>
         /// <returns></returns>
         public bool CeExecuteNonQuery(string ConnectionStrings, string komut,
-                                    CommandType komutTipi,
-                                    params KomutArgumanlari_[] arguman)
+                                    CommandType KomutTipi = CommandType.Text,
+                                    params KomutArgumanlari_[] KomutArgumanlari)
         {
             // Starts false, so any exception caught below also yields false.
             bool Sonuc = false;
             SqlCeConnection cn = new SqlCeConnection(ConnectionStrings);
             SqlCeCommand cmd = new SqlCeCommand(komut, cn);
-            cmd.CommandType = komutTipi;
+            cmd.CommandType = KomutTipi;
 
-            if (arguman.ToList().Count > 0)
+            if (KomutArgumanlari.ToList().Count > 0)
             {
-                foreach (KomutArgumanlari_ arg in arguman.ToList())
+                foreach (KomutArgumanlari_ arg in KomutArgumanlari.ToList())
                     cmd.Parameters.AddWithValue(arg.ParametreAdi, arg.Parametre);
             }
 
@@ -212,21 +212,21 @@ namespace ObdeTix.Classlar
         /// </summary>
         /// <param name="ConnectionStrings"></param>
         /// <param name="komut"></param>
-        /// <param name="komutTipi"></param>
-        /// <param name="arguman"></param>
+        /// <param name="KomutTipi"></param>
+        /// <param name="KomutArgumanlari"></param>
         /// <returns></returns>
         public int CeExecuteScalar_Int(string ConnectionStrings, string komut,
-                                     CommandType komutTipi,
-                                     params KomutArgumanlari_[] arguman)
+                                     CommandType KomutTipi = CommandType.Text,
+                                     params KomutArgumanlari_[] KomutArgumanlari)
         {
             int Sonuc = 0;
             SqlCeConnection cn = new SqlCeConnection(ConnectionStrings);
             SqlCeCommand cmd = new SqlCeCommand(komut, cn);
-            cmd.CommandType = komutTipi;
+            cmd.CommandType = KomutTipi;
 
-            if (arguman.ToList().Count > 0)
+            if (KomutArgumanlari.ToList().Count > 0)
             {
-                foreach (KomutArgumanlari_ arg in arguman.ToList())
+                foreach (KomutArgumanlari_ arg in KomutArgumanlari.ToList())
                     cmd.Parameters.AddWithValue(arg.ParametreAdi, arg.Parametre);
             }
 
@@ -266,22 +266,22 @@ namespace ObdeTix.Classlar
         /// </summary>
         /// <param name="ConnectionStrings"></param>
         /// <param name="komut"></param>
-        /// <param name="komutTipi"></param>
-        /// <param name="arguman"></param>
+        /// <param name="KomutTipi"></param>
+        /// <param name="KomutArgumanlari"></param>
         /// <returns></returns>
         public object CeExecuteScalar(string ConnectionStrings, string komut,
-                                     CommandType komutTipi,
-                                     params KomutArgumanlari_[] arguman)
+                                     CommandType KomutTipi = CommandType.Text,
+                                     params KomutArgumanlari_[] KomutArgumanlari)
         {
             // Starts as the int 0, which is also what a caught error returns.
             object Sonuc = 0;
             SqlCeConnection cn = new SqlCeConnection(ConnectionStrings);
             SqlCeCommand cmd = new SqlCeCommand(komut, cn);
-            cmd.CommandType = komutTipi;
+            cmd.CommandType = KomutTipi;
 
-            if (arguman.ToList().Count > 0)
+            if (KomutArgumanlari.ToList().Count > 0)
             {
-                foreach (KomutArgumanlari_ arg in arguman.ToList())
+                foreach (KomutArgumanlari_ arg in KomutArgumanlari.ToList())
                     cmd.Parameters.AddWithValue(arg.ParametreAdi, arg.Parametre);
             }
 
@@ -315,21 +315,21 @@ namespace ObdeTix.Classlar
         /// </summary>
         /// <param name="ConnectionStrings"></param>
         /// <param name="komut"></param>
-        /// <param name="komutTipi"></param>
-        /// <param name="arguman"></param>
+        /// <param name="KomutTipi"></param>
+        /// <param name="KomutArgumanlari"></param>
         /// <returns></returns>
         public decimal CeExecuteScalar_Decimal(string ConnectionStrings, string komut,
-                                     CommandType komutTipi,
-                                     params KomutArgumanlari_[] arguman)
+                                     CommandType KomutTipi = CommandType.Text,
+                                     params KomutArgumanlari_[] KomutArgumanlari)
         {
             decimal Sonuc = 0;
             SqlCeConnection cn = new SqlCeConnection(ConnectionStrings);
             SqlCeCommand cmd = new SqlCeCommand(komut, cn);
-            cmd.CommandType = komutTipi;
+            cmd.CommandType = KomutTipi;
 
-            if (arguman.ToList().Count > 0)
+            if (KomutArgumanlari.ToList().Count > 0)
             {
-                foreach (KomutArgumanlari_ arg in arguman.ToList())
+                foreach (KomutArgumanlari_ arg in KomutArgumanlari.ToList())
                     cmd.Parameters.AddWithValue(arg.ParametreAdi, arg.Parametre);
             }
 
@@ -427,7 +427,7 @@ namespace ObdeTix.Classlar
         {
             try
             {
-                SqlConnection cn = new SqlConnection(ConnectionStrings);
+                SqlConnection cn = new SqlConnection(clsTools.SunucuBaglantisi(ConnectionStrings));
                 // Open against SQL Server can block for as long as the Connect Timeout in the
                 // connection string allows.
                 if (cn.State == ConnectionState.Closed)
@@ -455,22 +455,22 @@ namespace ObdeTix.Classlar
         /// </summary>
         /// <param name="ConnectionStrings"></param>
         /// <param name="komut"></param>
-        /// <param name="komutTipi"></param>
-        /// <param name="arguman"></param>
+        /// <param name="KomutTipi"></param>
+        /// <param name="KomutArgumanlari"></param>
         /// <returns></returns>
         public DataTable ExecuteReader(string ConnectionStrings, string komut,
-                                       CommandType komutTipi,
-                                       params KomutArgumanlari_[] arguman)
+                                       CommandType KomutTipi = CommandType.Text,
+                                       params KomutArgumanlari_[] KomutArgumanlari)
         {
             DataTable ds = new DataTable();
-            SqlConnection cn = new SqlConnection(ConnectionStrings);
+            SqlConnection cn = new SqlConnection(clsTools.SunucuBaglantisi(ConnectionStrings));
             SqlCommand cmd = new SqlCommand(komut, cn);
-            cmd.CommandType = komutTipi;
+            cmd.CommandType = KomutTipi;
             cmd.CommandTimeout = int.MaxValue; // (Databse) Sonsuz bekle
 
-            if(arguman.ToList().Count >0)
+            if(KomutArgumanlari.ToList().Count >0)
             {
-                foreach (KomutArgumanlari_ arg in arguman.ToList())
+                foreach (KomutArgumanlari_ arg in KomutArgumanlari.ToList())
                     cmd.Parameters.AddWithValue(arg.ParametreAdi, arg.Parametre);
             }
             
@@ -505,22 +505,22 @@ namespace ObdeTix.Classlar
         /// </summary>
         /// <param name="ConnectionStrings"></param>
         /// <param name="komut"></param>
-        /// <param name="komutTipi"></param>
-        /// <param name="arguman"></param>
+        /// <param name="KomutTipi"></param>
+        /// <param name="KomutArgumanlari"></param>
         /// <returns></returns>
         public bool ExecuteNonQuery(string ConnectionStrings, string komut,
-                                    CommandType komutTipi,
-                                    params KomutArgumanlari_[] arguman)
+                                    CommandType KomutTipi = CommandType.Text,
+                                    params KomutArgumanlari_[] KomutArgumanlari)
         {
             bool Sonuc = false;
-            SqlConnection cn = new SqlConnection(ConnectionStrings);
+            SqlConnection cn = new SqlConnection(clsTools.SunucuBaglantisi(ConnectionStrings));
             SqlCommand cmd = new SqlCommand(komut, cn);
-            cmd.CommandType = komutTipi;
+            cmd.CommandType = KomutTipi;
             cmd.CommandTimeout = int.MaxValue; // (Databse) Sonsuz bekle
 
-            if (arguman.ToList().Count > 0)
+            if (KomutArgumanlari.ToList().Count > 0)
             {
-                foreach (KomutArgumanlari_ arg in arguman.ToList())
+                foreach (KomutArgumanlari_ arg in KomutArgumanlari.ToList())
                     cmd.Parameters.AddWithValue(arg.ParametreAdi, arg.Parametre);
             }
 
@@ -554,25 +554,25 @@ namespace ObdeTix.Classlar
         /// </summary>
         /// <param name="ConnectionStrings"></param>
         /// <param name="komut"></param>
-        /// <param name="komutTipi"></param>
-        /// <param name="timeOut">Verili sorgu en cok ne kadar saniye sure alabilr </param>
-        /// <param name="arguman"></param>
+        /// <param name="KomutTipi"></param>
+        /// <param name="KomutTimeOut">Verili sorgu en cok ne kadar saniye sure alabilr </param>
+        /// <param name="KomutArgumanlari"></param>
         /// <returns></returns>
         public int ExecuteScalar_Int(string ConnectionStrings, string komut,
-                                     CommandType komutTipi,int timeOut,
-                                     params KomutArgumanlari_[] arguman)
+                                     CommandType KomutTipi = CommandType.Text, int KomutTimeOut = 30,
+                                     params KomutArgumanlari_[] KomutArgumanlari)
         {
             int Sonuc = 0;
-            SqlConnection cn = new SqlConnection(ConnectionStrings);
+            SqlConnection cn = new SqlConnection(clsTools.SunucuBaglantisi(ConnectionStrings));
             SqlCommand cmd = new SqlCommand(komut, cn);
-            cmd.CommandType = komutTipi;
+            cmd.CommandType = KomutTipi;
             // The timeout is in seconds, and 0 means no limit. A negative value throws here,
             // outside the try, so it reaches the caller.
-            cmd.CommandTimeout = timeOut;
+            cmd.CommandTimeout = KomutTimeOut;
 
-            if (arguman.ToList().Count > 0)
+            if (KomutArgumanlari.ToList().Count > 0)
             {
-                foreach (KomutArgumanlari_ arg in arguman.ToList())
+                foreach (KomutArgumanlari_ arg in KomutArgumanlari.ToList())
                     cmd.Parameters.AddWithValue(arg.ParametreAdi, arg.Parametre);
             }
 
@@ -606,22 +606,22 @@ namespace ObdeTix.Classlar
         /// </summary>
         /// <param name="ConnectionStrings"></param>
         /// <param name="komut"></param>
-        /// <param name="komutTipi"></param>
-        /// <param name="arguman"></param>
+        /// <param name="KomutTipi"></param>
+        /// <param name="KomutArgumanlari"></param>
         /// <returns></returns>
         public object ExecuteScalar(string ConnectionStrings, string komut,
-                                     CommandType komutTipi,
-                                     params KomutArgumanlari_[] arguman)
+                                     CommandType KomutTipi = CommandType.Text,
+                                     params KomutArgumanlari_[] KomutArgumanlari)
         {
             object Sonuc = 0;
-            SqlConnection cn = new SqlConnection(ConnectionStrings);
+            SqlConnection cn = new SqlConnection(clsTools.SunucuBaglantisi(ConnectionStrings));
             SqlCommand cmd = new SqlCommand(komut, cn);
-            cmd.CommandType = komutTipi;
+            cmd.CommandType = KomutTipi;
             cmd.CommandTimeout = int.MaxValue; // (Databse) Sonsuz bekle
 
-            if (arguman.ToList().Count > 0)
+            if (KomutArgumanlari.ToList().Count > 0)
             {
-                foreach (KomutArgumanlari_ arg in arguman.ToList())
+                foreach (KomutArgumanlari_ arg in KomutArgumanlari.ToList())
                     cmd.Parameters.AddWithValue(arg.ParametreAdi, arg.Parametre);
             }
 
@@ -658,22 +658,22 @@ namespace ObdeTix.Classlar
         /// </summary>
         /// <param name="ConnectionStrings"></param>
         /// <param name="komut"></param>
-        /// <param name="komutTipi"></param>
-        /// <param name="arguman"></param>
+        /// <param name="KomutTipi"></param>
+        /// <param name="KomutArgumanlari"></param>
         /// <returns></returns>
         public decimal ExecuteScalar_Decimal(string ConnectionStrings, string komut,
-                                     CommandType komutTipi,
-                                     params KomutArgumanlari_[] arguman)
+                                     CommandType KomutTipi = CommandType.Text,
+                                     params KomutArgumanlari_[] KomutArgumanlari)
         {
             decimal Sonuc = 0;
-            SqlConnection cn = new SqlConnection(ConnectionStrings);
+            SqlConnection cn = new SqlConnection(clsTools.SunucuBaglantisi(ConnectionStrings));
             SqlCommand cmd = new SqlCommand(komut, cn);
-            cmd.CommandType = komutTipi;
+            cmd.CommandType = KomutTipi;
             cmd.CommandTimeout = int.MaxValue; // (Databse) Sonsuz bekle
             
-            if (arguman.ToList().Count > 0)
+            if (KomutArgumanlari.ToList().Count > 0)
             {
-                foreach (KomutArgumanlari_ arg in arguman.ToList())
+                foreach (KomutArgumanlari_ arg in KomutArgumanlari.ToList())
                     cmd.Parameters.AddWithValue(arg.ParametreAdi, arg.Parametre);
             }
 
@@ -713,7 +713,7 @@ namespace ObdeTix.Classlar
         {
             bool Sonuc = true; //basarili olarak calisti mi?
 
-            SqlConnection cn = new SqlConnection(ConnectionStrings);
+            SqlConnection cn = new SqlConnection(clsTools.SunucuBaglantisi(ConnectionStrings));
             SqlTransaction tran = null;
             try
             {

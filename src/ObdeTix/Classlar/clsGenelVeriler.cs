@@ -5,8 +5,6 @@ namespace ObdeTix.Classlar
     using System;
     using System.Data;
 
-    using ObdeTix.Siniflar;
-
     #endregion
 
     /// <summary>

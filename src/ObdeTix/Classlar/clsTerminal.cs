@@ -153,7 +153,7 @@ namespace ObdeTix.Classlar
             Stream stream = null;
             FileStream localStream = null;
 
-            ObdeTix.Device.SplashScreen _msg = new Device.SplashScreen("Yeni Sürüm İndiriliyor...");
+            Device.SplashScreen _msg = new Device.SplashScreen("Yeni Sürüm İndiriliyor...");
             _msg.Show();
             Application.DoEvents();
             try

@@ -9,7 +9,7 @@ namespace ObdeTix.Classlar
 {
     public static class clsTools
     {
-        public static DataTable ToDataTable<T>(IList<T> data)
+        public static DataTable ToDataTable<T>(this IList<T> data)
         {
             PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(typeof(T));
             DataTable table = new DataTable();
@@ -33,7 +33,7 @@ namespace ObdeTix.Classlar
         {
             get
             {
-                string result = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+                string result = System.IO.Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
                 return result;
             }
         }
@@ -44,6 +44,19 @@ namespace ObdeTix.Classlar
         }
 
         public static string YouConnect { get; set; }
+
+        /// <summary>
+        /// App.config'deki "SqlSunucu" ayarı: doluysa her SQL Server bağlantısı bu adrese gider,
+        /// yoksa koddaki bağlantı cümleleri olduğu gibi kullanılır.
+        /// </summary>
+        public static string SqlSunucu { get; set; } = System.Configuration.ConfigurationManager.AppSettings["SqlSunucu"];
+
+        public static string SunucuBaglantisi(string baglanti)
+        {
+            if (string.IsNullOrEmpty(SqlSunucu))
+                return baglanti;
+            return new System.Data.SqlClient.SqlConnectionStringBuilder(baglanti) { DataSource = SqlSunucu }.ConnectionString;
+        }
         public static string FrmNo { get; set; }
         public static string DnmNo { get; set; }
         public static string DbLisans

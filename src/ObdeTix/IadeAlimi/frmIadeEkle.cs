@@ -49,6 +49,7 @@ namespace ObdeTix.IadeAlimi
         }
         private void txtUrunBilgisi_KeyDown(object sender, KeyEventArgs e)
         {
+            if (e.KeyCode == Keys.Enter) UrunGetir(txtUrunBilgisi.Text);
         }
         private void btnSil_Click(object sender, EventArgs e)
         {

@@ -1,6 +1,7 @@
 namespace ObdeTix.MasrafEkle
 {
     using ObdeTix.Classlar;
+    using ObdeTix.Ortak_Formlar;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;

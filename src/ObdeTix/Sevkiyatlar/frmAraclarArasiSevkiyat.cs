@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using HSM.Embedded.Decoding.DecodeAssembly;
 using HSM.Embedded.Decoding;
 using ObdeTix.Classlar;
+using ObdeTix.Ortak_Formlar;
 
 namespace ObdeTix.Sevkiyatlar
 {

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 
 using ObdeTix.Classlar;
-using ObdeTix.Classlar.MyDBJop;
 
 using System.Data;
 using ObdeTix.Ortak_Formlar;
@@ -54,7 +53,7 @@ namespace ObdeTix.TalepEkle
             // With no customer chosen the Tag reads as 0 and the clause is empty, so every request
             // for the vehicle is listed. The ID is appended as an integer, never as typed text.
             string ID = txtCari.Tag._ToIntegerR() == 0 ? "" : " AND CARI_ID = " + txtCari.Tag._ToIntegerR();
-            DataTable data = clsTools.MyConnect.CeExecuteReader(string.Format("SELECT ID, CASE AKTARILDI WHEN 1 THEN 'E' ELSE 'H' END, TARIH, CARI, TALEP FROM TALEP WHERE PLAKA_ID = @PLAKA_ID{0} ORDER BY TARIH DESC", ID), CommandType.Text, new KomutArgumanlari_() { ParametreAdi = "@PLAKA_ID", Parametre = clsUser.Plaka });
+            DataTable data = MyDBJop.Ornekle.CeExecuteReader(clsTools.MyConnect, string.Format("SELECT ID, CASE AKTARILDI WHEN 1 THEN 'E' ELSE 'H' END, TARIH, CARI, TALEP FROM TALEP WHERE PLAKA_ID = @PLAKA_ID{0} ORDER BY TARIH DESC", ID), CommandType.Text, new KomutArgumanlari_() { ParametreAdi = "@PLAKA_ID", Parametre = clsUser.Plaka });
             dataGrid1.DataSource = data;
             dataGrid1.TableStyles.Clear();
             DataGridTableStyle newGridTableStyle = new DataGridTableStyle();
@@ -110,7 +109,7 @@ namespace ObdeTix.TalepEkle
                 if (dataGrid1.BindingContext[dataGrid1.DataSource].Count > 0)
                     if (new frmMessagaBox(frmMessagaBox.gelisTipi.Soru_YES_NO, "Seçilen talep silinecektir.\nOnaylıyor musunuz?").ShowDialog() == DialogResult.Yes)
                     {
-                        clsTools.MyConnect.CeExecuteNonQuery("DELETE FROM TALEP WHERE ID = @ID", CommandType.Text, new KomutArgumanlari_() { Parametre = dataGrid1[dataGrid1.CurrentCell.RowNumber, 0]._ToIntegerR(), ParametreAdi = "@ID" });
+                        MyDBJop.Ornekle.CeExecuteNonQuery(clsTools.MyConnect, "DELETE FROM TALEP WHERE ID = @ID", CommandType.Text, new KomutArgumanlari_() { Parametre = dataGrid1[dataGrid1.CurrentCell.RowNumber, 0]._ToIntegerR(), ParametreAdi = "@ID" });
                         btnFiltrele_Click(null, null);
                     }            
         }
