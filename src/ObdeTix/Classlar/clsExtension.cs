@@ -30,9 +30,14 @@ namespace ObdeTix.Classlar
             return deger._ToDoubleR();
         }
 
-        /// <summary>Kesirli değerler Convert.ToInt32 gibi en yakın tam sayıya yuvarlanır.</summary>
+        /// <summary>
+        /// Kesirli değerler Convert.ToInt32 gibi en yakın tam sayıya yuvarlanır; karakterin
+        /// karşılığı kodudur (KeyChar 8 = Backspace).
+        /// </summary>
         public static int _ToIntegerR(this object deger)
         {
+            if (deger is char)
+                return (char)deger;
             if (deger is bool)
                 return (bool)deger ? 1 : 0;
             return Convert.ToInt32(deger._ToDoubleR());
