@@ -45,7 +45,7 @@ namespace SqlServerStandIn
             if (created)
             {
                 SqliteConnection.CreateFile(file);
-                var schema = File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(Server).Assembly.Location), "schema.sql"));
+                var schema = File.ReadAllText(Path.Combine(Path.GetDirectoryName(new Uri(typeof(Server).Assembly.CodeBase).LocalPath), "schema.sql"));
                 using (var db = new SqliteConnection(connectionString))
                 {
                     db.Open();

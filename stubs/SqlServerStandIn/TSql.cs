@@ -44,6 +44,8 @@ namespace SqlServerStandIn
         {
             sql = Regex.Replace(sql, @"\bWITH\s*\(\s*NOLOCK\s*\)", "", Options);
             sql = Regex.Replace(sql, @"\bISNULL\s*\(", "IFNULL(", Options);
+            // LEFT is a join keyword in SQLite, so T-SQL's LEFT() goes to a function of its own.
+            sql = Regex.Replace(sql, @"\bLEFT\s*\(", "TSQL_LEFT(", Options);
             sql = Regex.Replace(sql, @"\bSCOPE_IDENTITY\s*\(\s*\)", "last_insert_rowid()", Options);
             sql = Regex.Replace(sql, @"\bint\s+IDENTITY\s*(\(\s*\d+\s*,\s*\d+\s*\))?\s+PRIMARY\s+KEY", "INTEGER PRIMARY KEY AUTOINCREMENT", Options);
             // Text comparisons are case-insensitive on the ERP's collation.
@@ -111,7 +113,7 @@ namespace SqlServerStandIn
         }
     }
 
-    [SqliteFunction(Name = "LEFT", Arguments = 2, FuncType = FunctionType.Scalar)]
+    [SqliteFunction(Name = "TSQL_LEFT", Arguments = 2, FuncType = FunctionType.Scalar)]
     public class LeftFunction : SqliteFunction
     {
         public override object Invoke(object[] args)
