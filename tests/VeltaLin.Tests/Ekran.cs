@@ -175,6 +175,14 @@ namespace VeltaLin.Tests
             return MyDBJop.Ornekle.ExecuteScalar(clsTools.YouConnect, sql, CommandType.Text, Argumanlar(degerler));
         }
 
+        /// <summary>The first row of a query on the central server.</summary>
+        public object[] Merkez1(string sql)
+        {
+            var satirlar = MyDBJop.Ornekle.ExecuteReader(clsTools.YouConnect, sql).Rows;
+            Assert.True(satirlar.Count > 0, sql);
+            return satirlar[0].ItemArray;
+        }
+
         /// <summary>A product and a customer in the local tables, as the data update leaves them.</summary>
         public void UrunVeCari()
         {

@@ -83,5 +83,48 @@ namespace VeltaLin.Tests
                 Assert.Equal("34ABC12", Yerel("SELECT PLAKA FROM PERSON")[0][0]);
             }
         }
+
+        [Fact]
+        public void Gun_sonu_kayitlari_gonderir_siparisleri_alir_ve_durumlari_esitler()
+        {
+            using (var o = new Ortam().Sunucu())
+            {
+                var bugun = DateTime.Today;
+                o.Yerel("INSERT INTO SIPARIS_B (TARIH, CARI_ID, KODU, UNVAN, TOPLAM, IND_MIKTAR, MAS_MIKTAR, GENEL_TOPLAM, AKTARILDI, PLAKA_ID, SIL, ODEMELER, BOLGE, SAAT) VALUES (@p0, 100, 'c100', 'bakkal', 25, 0, 0, 25, 0, '34ABC12', 0, 10, 'BOLGE1', 0)", bugun);
+                o.Yerel("INSERT INTO SIPARIS_S (SIP_ID, TM_ID, GURUP, KODU, CINSI, MIKTAR, FIYAT, ARATOP, KDVORANI, NETTOPLAM) VALUES (1, 10, 'GRP', 'u10', 'cay', 2, 12.5, 25, 0, 25)");
+                o.Yerel("INSERT INTO ODEMELER (SIP_ID, TYPE, CINSI, TUTAR) VALUES (1, 1, 'NAKİT', 10)");
+                // A sale with no lines and no payments is not marked sent.
+                o.Yerel("INSERT INTO SIPARIS_B (TARIH, CARI_ID, KODU, UNVAN, TOPLAM, IND_MIKTAR, MAS_MIKTAR, GENEL_TOPLAM, AKTARILDI, PLAKA_ID, SIL, ODEMELER, BOLGE, SAAT) VALUES (@p0, 100, 'c100', 'bakkal', 0, 0, 0, 0, 0, '34ABC12', 0, 0, 'BOLGE1', 0)", bugun);
+                o.Yerel("INSERT INTO TALEP (TARIH, CARI_ID, KODU, CARI, TALEP, PLAKA_ID, AKTARILDI, BOLGE) VALUES (@p0, 100, 'c100', 'bakkal', 'raf istiyor', '34ABC12', 0, 'BOLGE1')", bugun);
+                o.Yerel("INSERT INTO MASRAF (TARIH, ACIKLAMA, TUTAR, PLAKA_ID, AKTARILDI, BOLGE) VALUES (@p0, 'Yakıt', 300, '34ABC12', 0, 'BOLGE1')", bugun);
+                o.Yerel("INSERT INTO IADE_B (TARIH, CARI_ID, KODU, UNVAN, PLAKA_ID, AKTARILDI, BOLGE) VALUES (@p0, 100, 'c100', 'bakkal', '34ABC12', 0, 'BOLGE1')", bugun);
+                o.Yerel("INSERT INTO IADE_S (BID, URUN_ID, U_KODU, U_ACIKLAMA, MIKTAR, TOPLAM, ARIZALIMI) VALUES (1, 10, 'u10', 'cay', 1, 12.5, 1)");
+                o.Yerel("INSERT INTO MERKEZ_B (ALINDI, AKTARILDI, LOGO_ID, TARIH, PLAKA_ID, BOLGE, GONDERILDI) VALUES (0, 0, 0, @p0, '34ABC12', 'BOLGE1', 0)", bugun);
+                o.Yerel("INSERT INTO MERKEZ_S (SIP_ID, TM_ID, GRUP, KODU, CINSI, MIKTAR) VALUES (1, 11, 'GRP', 'u11', 'seker', 40)");
+                o.Merkez("INSERT INTO CARIYE_SIPARIS_B (TARIH, CARI_ID, KODU, UNVAN, IND_MIKTAR, MAS_MIKTAR, PLAKA_ID, ARAC_ID, BOLGE, SIL, OKUNDU, DURUM, TYPE_) VALUES (@p0, 100, 'c100', 'bakkal', 0, 0, '06XYZ99', '34ABC12', 'BOLGE2', 0, 0, 1, 0)", bugun);
+                o.Merkez("INSERT INTO CARIYE_SIPARIS_S (SIP_ID, TM_ID, GURUP, KODU, CINSI, MIKTAR, FIYAT, KDVORANI) VALUES (1, 11, 'GRP', 'u11', 'seker', 6, 5, 10)");
+
+                Ekran.Calistir(() => Ekran.Bas(Ekran.Goster(new frmAnaMenu()), "btnGunSonu"), Ekran.Evet, Ekran.Evet, Ekran.Tamam);
+
+                Assert.Equal(new object[] { "c100", 25.0, 10.0, "BOLGE1", "34ABC12", 0 }, o.Merkez1("SELECT KODU, GENEL_TOPLAM, ODEMELER, BOLGE, PLAKA_ID, HATALI FROM SIPARIS_B WHERE ID = 1"));
+                Assert.Equal(new object[] { 1, 10, 2.0, 25.0 }, o.Merkez1("SELECT SIP_ID, TM_ID, MIKTAR, NETTOPLAM FROM SIPARIS_S"));
+                Assert.Equal(new object[] { 1, 1, 10.0 }, o.Merkez1("SELECT SIP_ID, TYPE, TUTAR FROM ODEMELER"));
+                Assert.Equal(new object[] { 1, 0 }, Yerel("SELECT AKTARILDI FROM SIPARIS_B ORDER BY ID").Cast<DataRow>().Select(r => r[0]));
+                Assert.Equal(1, o.Merkez1("SELECT HATALI FROM SIPARIS_B WHERE ID = 2")[0]);
+                Assert.Equal(new object[] { "raf istiyor", "34ABC12" }, o.Merkez1("SELECT TALEP, PLAKA_ID FROM TALEP"));
+                Assert.Equal(new object[] { "Yakıt", 300.0 }, o.Merkez1("SELECT ACIKLAMA, TUTAR FROM MASRAF"));
+                Assert.Equal(new object[] { 0, 1 }, o.Merkez1("SELECT IADE_B.HATALI, ARIZALIMI FROM IADE_B JOIN IADE_S ON IADE_S.BID = IADE_B.ID"));
+                Assert.Equal(new object[] { "34ABC12", 40 }, o.Merkez1("SELECT MERKEZ_B.PLAKA_ID, MIKTAR FROM MERKEZ_B JOIN MERKEZ_S ON MERKEZ_S.SIP_ID = MERKEZ_B.ID"));
+                foreach (var tablo in new[] { "TALEP", "MASRAF", "IADE_B", "MERKEZ_B" })
+                    Assert.Equal(1L, Convert.ToInt64(Yerel("SELECT AKTARILDI FROM " + tablo)[0][0]));
+                Assert.Equal(1, Yerel("SELECT LOGO_ID FROM MERKEZ_B")[0][0]);
+
+                // The order addressed to this vehicle came down as type 1, still to deliver.
+                Assert.Equal(1, o.Merkez1("SELECT OKUNDU FROM CARIYE_SIPARIS_B")[0]);
+                Assert.Equal(new object[] { 1, 0, 1, "06XYZ99", 1 }, Yerel("SELECT TYPE_, DURUM, LOGO_ID, PLAKA_ID, AKTARILDI FROM CARIYE_SIPARIS_B")[0].ItemArray.Select(v => v is long ? (object)Convert.ToInt32(v) : v));
+                Assert.Equal(new object[] { 11, 6.0, 5.0 }, Yerel("SELECT TM_ID, MIKTAR, FIYAT FROM CARIYE_SIPARIS_S")[0].ItemArray);
+                Assert.StartsWith("Teslim etmeniz gereken sipariş var.", Ekran.Mesajlar.Last());
+            }
+        }
     }
 }
