@@ -43,8 +43,13 @@ namespace VeltaLin.Tests
                         return;
                     son = form;
                     Mesajlar.Add(Metin(form));
-                    try { (kuyruk.Count > 0 ? kuyruk.Dequeue() : f => f.Close())(form); }
-                    catch (Exception ex) { hata = hata ?? ex; form.Close(); }
+                    var cevap = kuyruk.Count > 0 ? kuyruk.Dequeue() : f => f.Close();
+                    // Run outside the tick, so that a dialog the answer opens is answered too.
+                    form.BeginInvoke((Action)(() =>
+                    {
+                        try { cevap(form); }
+                        catch (Exception ex) { hata = hata ?? ex; form.Close(); }
+                    }));
                 };
                 timer.Start();
                 try { govde(); }
@@ -83,6 +88,11 @@ namespace VeltaLin.Tests
                 ((MenuItem)hedef).PerformClick();
             else
                 typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(hedef, new object[] { EventArgs.Empty });
+        }
+
+        public static void Cift(object form, string ad)
+        {
+            typeof(Control).GetMethod("OnDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Alan<object>(form, ad), new object[] { EventArgs.Empty });
         }
 
         public static void Yaz(object form, string ad, string metin)
