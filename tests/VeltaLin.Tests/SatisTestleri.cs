@@ -87,5 +87,88 @@ namespace VeltaLin.Tests
                 Assert.Contains("Siparişiniz Eklenmiştir.\r\nYazdırmak İster misiniz?", Ekran.Mesajlar);
             }
         }
+
+        [Fact]
+        public void Stok_kontrolu_bir_urunun_butun_satirlarini_sayar_sifir_ve_fazla_miktari_reddeder()
+        {
+            using (var o = new Ortam())
+            {
+                o.UrunVeCari();
+                Ekran.Calistir(() =>
+                {
+                    var satis = Ekran.Goster(new frmAnaSatisMenu(0));
+                    Ekran.Enter(satis, "txtUrunBilgisi", "8690001");
+                    Ekran.Enter(satis, "txtUrunBilgisi", "8690001");
+                    Assert.Equal(62.5.ToString("N"), Ekran.Alan<Label>(satis, "lblToplam").Text);
+                },
+                    f => { Ekran.Enter(f, "txtMiktar", "0"); Ekran.Bas(f, "mnEkle"); }, Ekran.Tamam,
+                    f => { Ekran.Enter(f, "txtMiktar", "9"); Ekran.Bas(f, "mnEkle"); }, Ekran.Tamam,
+                    Miktar("5"),
+                    Miktar("4"), Ekran.Tamam);
+
+                Assert.Equal(new[] { "Miktar 0'dan büyük olmalıdır.", "Depo Miktarından Fazla Ürün Satışı Yapamazsınız!!!" }, new[] { Ekran.Mesajlar[1], Ekran.Mesajlar[3] });
+                Assert.StartsWith("Depo Miktarından (8) Toplamda 1 miktar fazla", Ekran.Mesajlar.Last());
+            }
+        }
+
+        [Fact]
+        public void Ozel_fiyat_miktar_kademesine_ve_bugunun_tarihine_gore_secilir()
+        {
+            using (var o = new Ortam())
+            {
+                o.UrunVeCari();
+                o.Yerel("INSERT INTO OZEL_FIYAT (CARI_KODU, TM_KODU, MIN_, MAX_, U_PRC, TARIH_1, TARIH_2) VALUES ('c100', 'u10', 5, 10, 11, @p0, @p1)", DateTime.Today.AddDays(-1), DateTime.Today.AddDays(1));
+                o.Yerel("INSERT INTO OZEL_FIYAT (CARI_KODU, TM_KODU, MIN_, MAX_, U_PRC, TARIH_1, TARIH_2) VALUES ('c100', 'u10', 11, 20, 9, @p0, @p1)", DateTime.Today.AddDays(-9), DateTime.Today.AddDays(-1));
+                var fiyatlar = new List<string>();
+                Ekran.Calistir(() =>
+                {
+                    var satir = Ekran.Goster(new frmUrunSatisBilgisiEkrani("8690001", 0, "c100", null, 0, 0));
+                    foreach (var miktar in new[] { "6", "15", "2" })
+                    {
+                        Ekran.Enter(satir, "txtMiktar", miktar);
+                        fiyatlar.Add(Ekran.Alan<TextBox>(satir, "txtBirimFiyat").Text._ToDoubleR().ToString());
+                    }
+                });
+                Assert.Equal(new[] { "11", "12.5", "12.5" }.Select(x => double.Parse(x, System.Globalization.CultureInfo.InvariantCulture).ToString()), fiyatlar);
+            }
+        }
+
+        [Fact]
+        public void Cari_bakiyesine_3_tipi_odeme_girmez()
+        {
+            using (var o = new Ortam())
+            {
+                o.UrunVeCari();
+                var fis = new clsFisBaslik
+                {
+                    CariID = 100, Kodu = "c100", Unvan = "bakkal", Tarih = DateTime.Now,
+                    Urunler = new List<clsUrun> { new clsUrun { ItemID = 11, Miktar = 10, BirimF = 5, Kdv = 10 } },
+                    Odemeler = new List<clsOdemeler> { new clsOdemeler { Type = 1, Tutar = 10 }, new clsOdemeler { Type = 3, Tutar = 20 } }
+                };
+                Assert.True(clsSatisIslemi.Ornekle.SatisKaydet(fis) > 0);
+                Assert.Equal(50 + 55 - 10, clsCariBakiye.Ornekle.BakiyeGetir(100));
+                Assert.Equal(30.0, Yerel("SELECT ODEMELER FROM SIPARIS_B")[0][0]);
+            }
+        }
+
+        [Fact]
+        public void Okutulan_cari_ve_urun_satisa_girer_kara_listedeki_cari_uyarilir()
+        {
+            using (var o = new Ortam())
+            {
+                o.UrunVeCari();
+                Ekran.Calistir(() =>
+                {
+                    var satis = Ekran.Goster(new frmAnaSatisMenu(0));
+                    var okuyucu = satis.GetType().GetMethod("decodeComponent1_DecodeEvent", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                    okuyucu.Invoke(satis, new object[] { null, new HSM.Embedded.Decoding.DecodeAssembly.DecodeEventArgs(HSM.Embedded.Decoding.DecodeAssembly.ResultCodes.SUCCESS, "101") });
+                    Assert.Equal(101, Ekran.Alan<TextBox>(satis, "txtCari").Tag);
+                    Assert.False(Ekran.Alan<CheckBox>(satis, "chkCariBarkode").Checked);
+                    okuyucu.Invoke(satis, new object[] { null, new HSM.Embedded.Decoding.DecodeAssembly.DecodeEventArgs(HSM.Embedded.Decoding.DecodeAssembly.ResultCodes.SUCCESS, "8690002") });
+                    Assert.Equal(16.5.ToString("N"), Ekran.Alan<Label>(satis, "lblNet").Text);
+                }, Ekran.Tamam, Miktar("3"));
+                Assert.StartsWith("Seçilen Cari Kara Listededir.", Ekran.Mesajlar[0]);
+            }
+        }
     }
 }
