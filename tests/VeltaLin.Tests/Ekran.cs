@@ -35,11 +35,13 @@ namespace VeltaLin.Tests
             var thread = new Thread(() =>
             {
                 Form son = null;
+                // Forms whose answer is still running: a dialog it opened has closed, not the form.
+                var suruyor = new HashSet<Form>();
                 var timer = new System.Windows.Forms.Timer { Interval = 50 };
                 timer.Tick += (s, e) =>
                 {
                     var form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
-                    if (form == null || form == son)
+                    if (form == null || form == son || suruyor.Contains(form))
                         return;
                     son = form;
                     Mesajlar.Add(Metin(form));
@@ -47,8 +49,10 @@ namespace VeltaLin.Tests
                     // Run outside the tick, so that a dialog the answer opens is answered too.
                     form.BeginInvoke((Action)(() =>
                     {
+                        suruyor.Add(form);
                         try { cevap(form); }
                         catch (Exception ex) { hata = hata ?? ex; form.Close(); }
+                        finally { suruyor.Remove(form); }
                     }));
                 };
                 timer.Start();
