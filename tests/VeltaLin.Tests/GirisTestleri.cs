@@ -62,7 +62,7 @@ namespace VeltaLin.Tests
             using (var o = new Ortam())
             {
                 o.Yerel("INSERT INTO PERSON (LOGICALREF, PLAKA, SIFRE, ACIKLAMA, AMBARNO) VALUES (7, '34ABC12', '1234', 'KADIKOY', 3)");
-                string bolge = null;
+                string bolge = null, surum = null;
                 Ekran.Calistir(() =>
                 {
                     var giris = Ekran.Goster(new frmLogin());
@@ -78,11 +78,13 @@ namespace VeltaLin.Tests
                     Ekran.Bas(giris, "mnGiris");
                     Ekran.Yaz(giris, "txtSifresi", "1234");
                     Ekran.Bas(giris, "mnGiris");
-                }, Ekran.Tamam, Ekran.Tamam, Ekran.Tamam, f => { bolge = Ekran.Alan<Label>(f, "lblBolge").Text; f.Close(); });
+                }, Ekran.Tamam, Ekran.Tamam, Ekran.Tamam, f => { bolge = Ekran.Alan<Label>(f, "lblBolge").Text; surum = f.Text + " " + Ekran.Alan<Label>(f, "btnVersiyonuYenile").Text; f.Close(); });
 
                 Assert.Equal(new[] { "Araç Plakası Boş Geçilemez", "Şifre Boş Geçilemez", "Kullanıcı Bilgileri Hatalı" }, Ekran.Mesajlar.Take(3));
                 Assert.Equal("KADIKOY/34ABC12", bolge);
                 Assert.Equal(3, clsUser.AmbarNo);
+                // No wireless here: the version check does not run.
+                Assert.Equal("Pro Version: 1.0 Versiyon Kontrolü Yapılamadı", surum);
             }
         }
     }
