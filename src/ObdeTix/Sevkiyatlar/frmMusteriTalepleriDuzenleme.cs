@@ -425,7 +425,7 @@ namespace ObdeTix.Sevkiyatlar
         public frmMusteriTalepleriDuzenleme(int ID)
         {
             InitializeComponent();
-            this.Text = ID > 0 ? "MÜŞTERİ TALEP EKLE" : "MÜŞTERİ TALEP GÜNCELLE";
+            this.Text = ID > 0 ? "MÜŞTERİ TALEP GÜNCELLE" : "MÜŞTERİ TALEP EKLE";
             // The vehicle list holds only PERSON plates that match this LIKE pattern; the combo
             // shows the PLAKA column, and its Text is saved as AracID.
             cmbPlaka.DataSource = MyDBJop.Ornekle.CeExecuteReader(clsTools.MyConnect, "SELECT PLAKA FROM PERSON WHERE PLAKA LIKE '34%'", CommandType.Text);
