@@ -29,6 +29,20 @@ namespace ObdeTix.Classlar
             return table;
         }
 
+        /// <summary>
+        /// Tabloyu listeye bağlar; sütunlar sırasıyla başlık, genişlik ve biçim alır, -1 genişlik
+        /// sütunu gizler.
+        /// </summary>
+        public static void GridBagla(System.Windows.Forms.DataGrid grid, DataTable data, string[] basliklar, int[] genislikler, string[] bicimler)
+        {
+            grid.DataSource = data;
+            grid.TableStyles.Clear();
+            var stil = new System.Windows.Forms.DataGridTableStyle { MappingName = data.TableName };
+            for (int i = 0; i < data.Columns.Count; i++)
+                stil.GridColumnStyles.Add(new System.Windows.Forms.DataGridTextBoxColumn { MappingName = data.Columns[i].ColumnName, HeaderText = basliklar[i], Width = genislikler[i], Format = bicimler[i] });
+            grid.TableStyles.Add(stil);
+        }
+
         public static string Path
         {
             get

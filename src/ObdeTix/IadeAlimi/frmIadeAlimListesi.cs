@@ -28,14 +28,7 @@ namespace ObdeTix.IadeAlimi
             // Sütun 0 (ID) gizlidir; düzenleme kaydı bu sütundan okur.
             DataTable data = MyDBJop.Ornekle.CeExecuteReader(clsTools.MyConnect, "SELECT ID, CASE AKTARILDI WHEN 0 THEN 'H' ELSE 'E' END A, TARIH, UNVAN FROM IADE_B WHERE PLAKA_ID = @PLAKA_ID ORDER BY TARIH DESC, ID DESC", CommandType.Text,
                 new KomutArgumanlari_ { Parametre = clsUser.Plaka, ParametreAdi = "@PLAKA_ID" });
-            dataGrid1.DataSource = data;
-            dataGrid1.TableStyles.Clear();
-            DataGridTableStyle stil = new DataGridTableStyle { MappingName = data.TableName };
-            string[] basliklar = { "", "#", "TARİH", "ÜNVAN" };
-            int[] genislikler = { -1, 13, 61, 160 };
-            for (int i = 0; i < data.Columns.Count; i++)
-                stil.GridColumnStyles.Add(new DataGridTextBoxColumn { MappingName = data.Columns[i].ColumnName, HeaderText = basliklar[i], Width = genislikler[i], Format = i == 2 ? "dd/MM/yyyy" : "" });
-            dataGrid1.TableStyles.Add(stil);
+            clsTools.GridBagla(dataGrid1, data, new[] { "", "#", "TARİH", "ÜNVAN" }, new[] { -1, 13, 61, 160 }, new[] { "", "", "dd/MM/yyyy", "" });
         }
 
         private void btnEkle_Click(object sender, EventArgs e)

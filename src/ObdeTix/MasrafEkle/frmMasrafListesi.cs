@@ -28,14 +28,7 @@ namespace ObdeTix.MasrafEkle
             // Sütun 0 (ID) gizlidir; düzenleme kaydı bu sütundan okur.
             DataTable data = MyDBJop.Ornekle.CeExecuteReader(clsTools.MyConnect, "SELECT ID, TARIH, ACIKLAMA, TUTAR FROM MASRAF WHERE PLAKA_ID = @PLAKA_ID ORDER BY TARIH DESC, ID DESC", CommandType.Text,
                 new KomutArgumanlari_ { Parametre = clsUser.Plaka, ParametreAdi = "@PLAKA_ID" });
-            dataGrid1.DataSource = data;
-            dataGrid1.TableStyles.Clear();
-            DataGridTableStyle stil = new DataGridTableStyle { MappingName = data.TableName };
-            string[] basliklar = { "", "TARİH", "AÇIKLAMA", "TUTAR" };
-            int[] genislikler = { -1, 61, 113, 60 };
-            for (int i = 0; i < data.Columns.Count; i++)
-                stil.GridColumnStyles.Add(new DataGridTextBoxColumn { MappingName = data.Columns[i].ColumnName, HeaderText = basliklar[i], Width = genislikler[i], Format = i == 1 ? "dd/MM/yyyy" : i == 3 ? "n" : "" });
-            dataGrid1.TableStyles.Add(stil);
+            clsTools.GridBagla(dataGrid1, data, new[] { "", "TARİH", "AÇIKLAMA", "TUTAR" }, new[] { -1, 61, 113, 60 }, new[] { "", "dd/MM/yyyy", "", "n" });
         }
 
         private void btnEkle_Click(object sender, EventArgs e)

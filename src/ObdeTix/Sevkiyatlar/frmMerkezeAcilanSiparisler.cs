@@ -39,14 +39,7 @@ namespace ObdeTix.Sevkiyatlar
         private void Listele()
         {
             DataTable data = Siparisler().Select(x => new { x.ID, x.Tarih, x.Aktarildi_, x.Alindi_ }).ToList().ToDataTable();
-            dataGrid1.DataSource = data;
-            dataGrid1.TableStyles.Clear();
-            DataGridTableStyle stil = new DataGridTableStyle { MappingName = data.TableName };
-            string[] basliklar = { "", "TARİH", "AKTARILDI", "ALINDI" };
-            int[] genislikler = { -1, 80, 75, 75 };
-            for (int i = 0; i < data.Columns.Count; i++)
-                stil.GridColumnStyles.Add(new DataGridTextBoxColumn { MappingName = data.Columns[i].ColumnName, HeaderText = basliklar[i], Width = genislikler[i], Format = i == 1 ? "dd/MM/yyyy" : "" });
-            dataGrid1.TableStyles.Add(stil);
+            clsTools.GridBagla(dataGrid1, data, new[] { "", "TARİH", "AKTARILDI", "ALINDI" }, new[] { -1, 80, 75, 75 }, new[] { "", "dd/MM/yyyy", "", "" });
         }
 
         private void btnYeni_Click(object sender, EventArgs e)

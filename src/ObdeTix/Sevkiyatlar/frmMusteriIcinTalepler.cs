@@ -29,14 +29,7 @@ namespace ObdeTix.Sevkiyatlar
         {
             // Sütun 0 ID, 1 tip, 2 durum; düğmeler bu sütunları okur.
             DataTable data = MyDBJop.Ornekle.CeExecuteReader(clsTools.MyConnect, "SELECT ID, TYPE_, DURUM, TARIH, UNVAN FROM CARIYE_SIPARIS_B WHERE SIL = 0 ORDER BY ID DESC", CommandType.Text);
-            dataGrid1.DataSource = data;
-            dataGrid1.TableStyles.Clear();
-            DataGridTableStyle stil = new DataGridTableStyle { MappingName = data.TableName };
-            string[] basliklar = { "", "T", "D", "TARİH", "ÜNVAN" };
-            int[] genislikler = { -1, 13, 13, 61, 130 };
-            for (int i = 0; i < data.Columns.Count; i++)
-                stil.GridColumnStyles.Add(new DataGridTextBoxColumn { MappingName = data.Columns[i].ColumnName, HeaderText = basliklar[i], Width = genislikler[i], Format = i == 3 ? "dd/MM/yyyy" : "" });
-            dataGrid1.TableStyles.Add(stil);
+            clsTools.GridBagla(dataGrid1, data, new[] { "", "T", "D", "TARİH", "ÜNVAN" }, new[] { -1, 13, 13, 61, 130 }, new[] { "", "", "", "dd/MM/yyyy", "" });
         }
 
         private bool SatirVar()
