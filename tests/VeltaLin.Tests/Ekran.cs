@@ -151,7 +151,8 @@ namespace VeltaLin.Tests
             clsUser.Aciklama = "BOLGE1";
             clsUser.AmbarNo = 1;
             clsTools.YouConnect = "Data Source=203.0.113.10;Initial Catalog=GLG;Persist Security Info=True; User ID=sa;Password=<password>; connection timeout=60;";
-            clsTools.SqlSunucu = null;
+            // Until a test starts the server stand-in, SQL Server connections go to a closed local port.
+            clsTools.SqlSunucu = "127.0.0.1,1";
         }
 
         /// <summary>Starts the server stand-in on a free port and points the program at it.</summary>
@@ -209,7 +210,8 @@ namespace VeltaLin.Tests
         public void Dispose()
         {
             if (sunucu != null) sunucu.Stop();
-            clsTools.SqlSunucu = null;
+            // Until a test starts the server stand-in, SQL Server connections go to a closed local port.
+            clsTools.SqlSunucu = "127.0.0.1,1";
         }
     }
 }

@@ -34,6 +34,8 @@ namespace VeltaLin.Tests
                 {
                     var satis = Ekran.Goster(new frmAnaSatisMenu(0));
                     Ekran.Bas(satis, "btnCariFiltre");
+                    Assert.Equal("market", Ekran.Alan<TextBox>(satis, "txtCari").Text);
+                    Ekran.Bas(satis, "btnCariFiltre");
                     Ekran.Enter(satis, "txtUrunBilgisi", "8690001");
                     Ekran.Bas(satis, "btnItemSearch");
                     // The first line is edited from 2 to 3, the second deleted and added again.
@@ -49,6 +51,11 @@ namespace VeltaLin.Tests
                     Ekran.Bas(satis, "btnCariBakiye");
                     Ekran.Bas(satis, "mnKaydet");
                 },
+                    // The blacklisted customer through quick search, then the customer from the list.
+                    f => { Ekran.Yaz(f, "txtVeri", "mark"); Ekran.Bas(f, "btnAra"); Ekran.Bas(f, "btnHizliAramayaEkle"); Ekran.Bas(f, "btnHizliArama"); },
+                    Ekran.Tamam,
+                    f => f.Controls.OfType<Button>().Single(b => b.Text == "c101|market").PerformClick(),
+                    Ekran.Tamam,
                     f => { Ekran.Yaz(f, "txtVeri", "bak"); Ekran.Bas(f, "btnAra"); Ekran.Cift(f, "dataGrid1"); },
                     Miktar("2"),
                     f => { Ekran.Yaz(f, "txtVeri", "sek"); Ekran.Bas(f, "btnAra"); Ekran.Cift(f, "dataGrid1"); },
@@ -85,6 +92,7 @@ namespace VeltaLin.Tests
                 Assert.Equal(new[] { 5.0, 18.0 }, Yerel("SELECT KALAN FROM URUN ORDER BY URUNREF").Cast<DataRow>().Select(r => (double)r[0]));
                 Assert.Equal(70.0, clsCariBakiye.Ornekle.BakiyeGetir(100));
                 Assert.Contains("Siparişiniz Eklenmiştir.\r\nYazdırmak İster misiniz?", Ekran.Mesajlar);
+                Assert.StartsWith("Seçilen Cari Kara Listededir.", Ekran.Mesajlar[3]);
             }
         }
 
