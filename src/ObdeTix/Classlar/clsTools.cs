@@ -71,6 +71,7 @@ namespace ObdeTix.Classlar
                 return baglanti;
             return new System.Data.SqlClient.SqlConnectionStringBuilder(baglanti) { DataSource = SqlSunucu }.ConnectionString;
         }
+
         public static string FrmNo { get; set; }
         public static string DnmNo { get; set; }
         public static string DbLisans
