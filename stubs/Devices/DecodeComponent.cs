@@ -37,12 +37,8 @@ namespace HSM.Embedded.Decoding
         public ScanKeyOptions ScanKeyOperation { get; set; }
         public ScanningLightsModes ScanningLightsMode { get; set; }
 
-        readonly HashSet<SymbologyConfigurator.Symbologies> enabled = new HashSet<SymbologyConfigurator.Symbologies>();
-
-        public void EnableSymbology(SymbologyConfigurator.Symbologies symbology, bool enable)
-        {
-            if (enable) enabled.Add(symbology); else enabled.Remove(symbology);
-        }
+        // A scan here is a line of text, whatever symbology printed it.
+        public void EnableSymbology(SymbologyConfigurator.Symbologies symbology, bool enable) { }
 
         public static string ScanFile
         {
