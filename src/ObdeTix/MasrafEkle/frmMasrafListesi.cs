@@ -1,8 +1,3 @@
-using System;
-using System.Data;
-using System.Drawing;
-using System.Windows.Forms;
-using ObdeTix.Classlar;
 using ObdeTix.Ortak_Formlar;
 
 namespace ObdeTix.MasrafEkle
@@ -10,100 +5,14 @@ namespace ObdeTix.MasrafEkle
     /// <summary>
     /// Aracın masrafları, en yenisi üstte. Ekleme ve düzenleme frmMasrafEkle ile yapılır.
     /// </summary>
-    public class frmMasrafListesi : Form
+    public class frmMasrafListesi : frmKayitListesi
     {
-        private MainMenu mainMenu1;
-        private MenuItem mnYardim;
-        private MenuItem mnKapat;
-        private DataGrid dataGrid1;
-        private Button btnEkle;
-
         public frmMasrafListesi()
+            : base("BRINOLOR / MASRAFLAR", "MASRAF EKLE",
+                "SELECT ID, TARIH, ACIKLAMA, TUTAR FROM MASRAF WHERE PLAKA_ID = @PLAKA_ID ORDER BY TARIH DESC, ID DESC",
+                new[] { "", "TARİH", "AÇIKLAMA", "TUTAR" }, new[] { -1, 61, 113, 60 }, new[] { "", "dd/MM/yyyy", "", "n" },
+                id => new frmMasrafEkle(id), 11)
         {
-            InitializeComponent();
-        }
-
-        private void Listele()
-        {
-            // Sütun 0 (ID) gizlidir; düzenleme kaydı bu sütundan okur.
-            DataTable data = MyDBJop.Ornekle.CeExecuteReader(clsTools.MyConnect, "SELECT ID, TARIH, ACIKLAMA, TUTAR FROM MASRAF WHERE PLAKA_ID = @PLAKA_ID ORDER BY TARIH DESC, ID DESC", CommandType.Text,
-                new KomutArgumanlari_ { Parametre = clsUser.Plaka, ParametreAdi = "@PLAKA_ID" });
-            clsTools.GridBagla(dataGrid1, data, new[] { "", "TARİH", "AÇIKLAMA", "TUTAR" }, new[] { -1, 61, 113, 60 }, new[] { "", "dd/MM/yyyy", "", "n" });
-        }
-
-        private void btnEkle_Click(object sender, EventArgs e)
-        {
-            new frmMasrafEkle(0).ShowDialog();
-            Listele();
-        }
-
-        private void dataGrid1_DoubleClick(object sender, EventArgs e)
-        {
-            if (dataGrid1.DataSource != null && BindingContext[dataGrid1.DataSource].Count > 0)
-            {
-                new frmMasrafEkle(dataGrid1[dataGrid1.CurrentCell.RowNumber, 0]._ToIntegerR()).ShowDialog();
-                Listele();
-            }
-        }
-
-        private void mnYardim_Click(object sender, EventArgs e)
-        {
-            new frmYardim(11).ShowDialog();
-        }
-
-        private void mnKapat_Click(object sender, EventArgs e)
-        {
-            Close();
-        }
-
-        private void frmMasrafListesi_Load(object sender, EventArgs e)
-        {
-            Listele();
-        }
-
-        private void InitializeComponent()
-        {
-            mainMenu1 = new MainMenu();
-            mnYardim = new MenuItem();
-            mnKapat = new MenuItem();
-            dataGrid1 = new DataGrid();
-            btnEkle = new Button();
-            SuspendLayout();
-
-            mainMenu1.MenuItems.Add(mnYardim);
-            mainMenu1.MenuItems.Add(mnKapat);
-
-            mnYardim.Text = "YARDIM";
-            mnYardim.Click += mnYardim_Click;
-
-            mnKapat.Text = "KAPAT";
-            mnKapat.Click += mnKapat_Click;
-
-            dataGrid1.BackgroundColor = Color.FromArgb(192, 255, 192);
-            dataGrid1.Location = new Point(3, 3);
-            dataGrid1.Name = "dataGrid1";
-            dataGrid1.Size = new Size(234, 223);
-            dataGrid1.DoubleClick += dataGrid1_DoubleClick;
-
-            btnEkle.BackColor = SystemColors.ActiveCaption;
-            btnEkle.ForeColor = SystemColors.ActiveCaptionText;
-            btnEkle.Location = new Point(3, 232);
-            btnEkle.Name = "btnEkle";
-            btnEkle.Size = new Size(234, 33);
-            btnEkle.Text = "MASRAF EKLE";
-            btnEkle.Click += btnEkle_Click;
-
-            AutoScaleDimensions = new SizeF(96F, 96F);
-            AutoScaleMode = AutoScaleMode.Dpi;
-            ClientSize = new Size(240, 268);
-            ControlBox = false;
-            Controls.Add(btnEkle);
-            Controls.Add(dataGrid1);
-            Menu = mainMenu1;
-            Name = "frmMasrafListesi";
-            Text = "BRINOLOR / MASRAFLAR";
-            Load += frmMasrafListesi_Load;
-            ResumeLayout(false);
         }
     }
 }
