@@ -205,7 +205,7 @@ namespace ObdeTix
             this.txtMiktar.TabIndex = 2;
             this.txtMiktar.Tag = "";
             this.txtMiktar.Text = "0";
-            this.txtMiktar.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtMiktar_KeyDown);
+            this.txtMiktar.KeyUp += new System.Windows.Forms.KeyEventHandler(this.txtMiktar_KeyDown);
             this.txtMiktar.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtMiktar_KeyPress);
             // 
             // label8
@@ -477,8 +477,8 @@ namespace ObdeTix
 
         private void txtMiktar_KeyDown(object sender, KeyEventArgs e)
         {
-            // The tier price is looked up only when the customer has at least one tier for this
-            // product.
+            // Runs on KeyUp, once the typed key is in the box. The tier price is looked up only
+            // when the customer has at least one tier for this product.
             if (dataGrid1.DataSource != null)
                 if (dataGrid1.BindingContext[dataGrid1.DataSource].Count > 0)
                 {

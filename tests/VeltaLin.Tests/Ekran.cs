@@ -112,6 +112,29 @@ namespace VeltaLin.Tests
             typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(kutu, new object[] { new KeyEventArgs(Keys.Enter) });
         }
 
+        /// <summary>
+        /// Types text into a box key by key, then Enter, as the keyboard does: each key goes down,
+        /// its character lands and it comes up, and with KeyPreview the form sees a key first.
+        /// </summary>
+        public static void Tusla(object form, string ad, string metin)
+        {
+            var kutu = Alan<Control>(form, ad);
+            kutu.Focus();
+            foreach (var c in metin)
+            {
+                Tus(kutu, 0x100, c);
+                Tus(kutu, 0x102, c);
+                Tus(kutu, 0x101, c);
+            }
+            Tus(kutu, 0x100, (char)Keys.Enter);
+        }
+
+        static void Tus(Control kutu, int mesaj, char tus)
+        {
+            var m = Message.Create(kutu.Handle, mesaj, (IntPtr)tus, IntPtr.Zero);
+            typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(kutu, new object[] { m });
+        }
+
         public static T Goster<T>(T form) where T : Form
         {
             form.Show();

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Reflection;
@@ -6,6 +7,7 @@ using System.Windows.Forms;
 using HSM.Embedded.Decoding.DecodeAssembly;
 using ObdeTix;
 using ObdeTix.Classlar;
+using ObdeTix.SatisIslemi;
 using ObdeTix.SatisListesi;
 using ObdeTix.TalepEkle;
 using Xunit;
@@ -38,9 +40,13 @@ namespace VeltaLin.Tests
             using (var o = new Ortam())
             {
                 o.UrunVeCari();
-                o.Yerel("INSERT INTO SIPARIS_B (TARIH, CARI_ID, KODU, UNVAN, TOPLAM, IND_MIKTAR, MAS_MIKTAR, GENEL_TOPLAM, AKTARILDI, PLAKA_ID, SIL, ODEMELER, BOLGE, SAAT) VALUES (@p0, 100, 'c100', 'bakkal', 25, 0, 0, 25, 0, '34ABC12', 0, 10, 'BOLGE1', 0)", DateTime.Today);
-                o.Yerel("INSERT INTO SIPARIS_S (SIP_ID, TM_ID, GURUP, KODU, CINSI, MIKTAR, FIYAT, ARATOP, KDVORANI, NETTOPLAM) VALUES (1, 10, 'GRP', 'u10', 'cay', 2, 12.5, 25, 0, 25)");
-                o.Yerel("INSERT INTO ODEMELER (SIP_ID, TYPE, CINSI, TUTAR) VALUES (1, 1, 'NAKİT', 10)");
+                // A sale of net 25.50 with 10 cash and a 5 transfer (type 3) takes the balance from 50 to 65.50.
+                clsSatisIslemi.Ornekle.SatisKaydet(new clsFisBaslik
+                {
+                    CariID = 100, Kodu = "c100", Unvan = "bakkal", Tarih = DateTime.Now,
+                    Urunler = new List<clsUrun> { new clsUrun { ItemID = 10, Miktar = 2, BirimF = 12.75 } },
+                    Odemeler = new List<clsOdemeler> { new clsOdemeler { Type = 1, Tutar = 10 }, new clsOdemeler { Type = 3, Tutar = 5 } }
+                });
                 o.Yerel("INSERT INTO SIPARIS_B (TARIH, CARI_ID, KODU, UNVAN, TOPLAM, IND_MIKTAR, MAS_MIKTAR, GENEL_TOPLAM, AKTARILDI, PLAKA_ID, SIL, ODEMELER, BOLGE, SAAT) VALUES (@p0, 101, 'c101', 'market', 5, 0, 0, 5, 1, '34ABC12', 0, 0, 'BOLGE1', 0)", DateTime.Today);
                 o.Yerel("INSERT INTO SIPARIS_B (TARIH, CARI_ID, KODU, UNVAN, TOPLAM, IND_MIKTAR, MAS_MIKTAR, GENEL_TOPLAM, AKTARILDI, PLAKA_ID, SIL, ODEMELER, BOLGE, SAAT) VALUES (@p0, 101, 'c101', 'market', 5, 0, 0, 5, 0, '34ABC12', 0, 0, 'BOLGE1', 0)", DateTime.Today.AddDays(-14));
                 Ekran.Calistir(() =>
@@ -58,7 +64,7 @@ namespace VeltaLin.Tests
                     {
                         Assert.Contains("bakkal", Ekran.Alan<Label>(f, "lblBaslik").Text);
                         Assert.Equal(1, f.BindingContext[Ekran.Alan<DataGrid>(f, "dgUrunler").DataSource].Count);
-                        Assert.Equal(1, f.BindingContext[Ekran.Alan<DataGrid>(f, "dgOdemeler").DataSource].Count);
+                        Assert.Equal(2, f.BindingContext[Ekran.Alan<DataGrid>(f, "dgOdemeler").DataSource].Count);
                         f.Close();
                     },
                     f => Ekran.Bas(f, "mnTamam"), Ekran.Tamam,
@@ -69,8 +75,8 @@ namespace VeltaLin.Tests
                 Assert.Equal("Logoya Aktarılmış Kayıtlarda Düzenleme Yapılamaz.", Ekran.Mesajlar.Last());
                 Assert.Equal(new object[] { 1, "yanlış cari", "34ABC12" }, Yerel("SELECT SIL, SILME_NEDENI, SILEN_KISI FROM SIPARIS_B WHERE ID = 1")[0].ItemArray.Select(v => v is long ? (object)Convert.ToInt32(v) : v));
                 Assert.Equal(0, Yerel("SELECT SIL FROM SIPARIS_B WHERE ID = 2")[0][0]);
-                Assert.Equal(10.0, Yerel("SELECT KALAN FROM URUN WHERE URUNREF = 10")[0][0]);
-                Assert.Equal(35.0, clsCariBakiye.Ornekle.BakiyeGetir(100));
+                Assert.Equal(8.0, Yerel("SELECT KALAN FROM URUN WHERE URUNREF = 10")[0][0]);
+                Assert.Equal(50.0, clsCariBakiye.Ornekle.BakiyeGetir(100));
             }
         }
 

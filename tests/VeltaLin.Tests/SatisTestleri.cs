@@ -18,10 +18,10 @@ namespace VeltaLin.Tests
             return MyDBJop.Ornekle.CeExecuteReader(clsTools.MyConnect, sql).Rows;
         }
 
-        /// <summary>The line screen: quantity typed, then EKLE.</summary>
+        /// <summary>The line screen: quantity typed, then Enter, which presses EKLE.</summary>
         static Action<Form> Miktar(string miktar)
         {
-            return f => { Ekran.Enter(f, "txtMiktar", miktar); Ekran.Bas(f, "mnEkle"); };
+            return f => Ekran.Tusla(f, "txtMiktar", miktar);
         }
 
         [Fact]
@@ -30,6 +30,7 @@ namespace VeltaLin.Tests
             using (var o = new Ortam())
             {
                 o.UrunVeCari();
+                o.Yerel("INSERT INTO OZEL_FIYAT (CARI_KODU, TM_KODU, MIN_, MAX_, U_PRC, TARIH_1, TARIH_2) VALUES ('c100', 'u10', 3, 5, 12, @p0, @p1)", DateTime.Today.AddDays(-1), DateTime.Today.AddDays(1));
                 Ekran.Calistir(() =>
                 {
                     var satis = Ekran.Goster(new frmAnaSatisMenu(0));
@@ -38,7 +39,8 @@ namespace VeltaLin.Tests
                     Ekran.Bas(satis, "btnCariFiltre");
                     Ekran.Enter(satis, "txtUrunBilgisi", "8690001");
                     Ekran.Bas(satis, "btnItemSearch");
-                    // The first line is edited from 2 to 3, the second deleted and added again.
+                    // The first line is edited from 2 to 3, into the customer's tier, the second
+                    // deleted and added again.
                     Ekran.Sec(satis, 0);
                     Ekran.Cift(satis, "dataGrid1");
                     Ekran.Sec(satis, 1);
@@ -83,16 +85,36 @@ namespace VeltaLin.Tests
                     f => { Ekran.Yaz(f, "txtTutar", "25"); Ekran.Bas(f, "mnKaydet"); },
                     Ekran.Evet, Ekran.Evet);
 
-                // cay 3 x 12.5 = 37.5; seker 2 x 5 + 10 % KDV = 11; less 5 discount, plus 1.5 expense.
-                Assert.Equal(new object[] { 100, "c100", 48.5, 5.0, 1.5, 45.0, 25.0, 0, "34ABC12" },
+                // cay 3 x 12 (tier) = 36; seker 2 x 5 + 10 % KDV = 11; less 5 discount, plus 1.5 expense.
+                Assert.Equal(new object[] { 100, "c100", 47.0, 5.0, 1.5, 43.5, 25.0, 0, "34ABC12" },
                     Yerel("SELECT CARI_ID, KODU, TOPLAM, IND_MIKTAR, MAS_MIKTAR, GENEL_TOPLAM, ODEMELER, AKTARILDI, PLAKA_ID FROM SIPARIS_B")[0].ItemArray.Select(v => v is long ? (object)Convert.ToInt32(v) : v));
                 Assert.Equal(new[] { "10:3", "11:2" }, Yerel("SELECT TM_ID, MIKTAR FROM SIPARIS_S ORDER BY TM_ID").Cast<DataRow>().Select(r => r[0] + ":" + r[1]));
                 Assert.Equal(new object[] { 1, "NAKİT TAHSİLAT", 25.0 }, Yerel("SELECT TYPE, CINSI, TUTAR FROM ODEMELER")[0].ItemArray);
                 Assert.Equal(1, Yerel("SELECT ID FROM ODEMELER").Count);
                 Assert.Equal(new[] { 5.0, 18.0 }, Yerel("SELECT KALAN FROM URUN ORDER BY URUNREF").Cast<DataRow>().Select(r => (double)r[0]));
-                Assert.Equal(70.0, clsCariBakiye.Ornekle.BakiyeGetir(100));
+                Assert.Equal(68.5, clsCariBakiye.Ornekle.BakiyeGetir(100));
                 Assert.Contains("Siparişiniz Eklenmiştir.\r\nYazdırmak İster misiniz?", Ekran.Mesajlar);
                 Assert.StartsWith("Seçilen Cari Kara Listededir.", Ekran.Mesajlar[3]);
+            }
+        }
+
+        [Fact]
+        public void Urunsuz_ve_odemesiz_fis_kaydedilmez()
+        {
+            using (var o = new Ortam())
+            {
+                o.UrunVeCari();
+                Ekran.Calistir(() =>
+                {
+                    var satis = Ekran.Goster(new frmAnaSatisMenu(0));
+                    Ekran.Bas(satis, "btnCariFiltre");
+                    Ekran.Bas(satis, "mnKaydet");
+                },
+                    f => { Ekran.Yaz(f, "txtVeri", "bak"); Ekran.Bas(f, "btnAra"); Ekran.Cift(f, "dataGrid1"); },
+                    f => Ekran.Bas(f, "mnKaydet"), Ekran.Evet, Ekran.Tamam, Ekran.Evet);
+
+                Assert.Equal("Hareketi Olmayan Fiş Eklenemez", Ekran.Mesajlar[3]);
+                Assert.Equal(0, Yerel("SELECT ID FROM SIPARIS_B").Count);
             }
         }
 
@@ -127,17 +149,18 @@ namespace VeltaLin.Tests
                 o.UrunVeCari();
                 o.Yerel("INSERT INTO OZEL_FIYAT (CARI_KODU, TM_KODU, MIN_, MAX_, U_PRC, TARIH_1, TARIH_2) VALUES ('c100', 'u10', 5, 10, 11, @p0, @p1)", DateTime.Today.AddDays(-1), DateTime.Today.AddDays(1));
                 o.Yerel("INSERT INTO OZEL_FIYAT (CARI_KODU, TM_KODU, MIN_, MAX_, U_PRC, TARIH_1, TARIH_2) VALUES ('c100', 'u10', 11, 20, 9, @p0, @p1)", DateTime.Today.AddDays(-9), DateTime.Today.AddDays(-1));
-                var fiyatlar = new List<string>();
+                o.Yerel("UPDATE URUN SET KALAN = 20 WHERE URUNREF = 10");
+                var fiyatlar = new List<double>();
                 Ekran.Calistir(() =>
                 {
-                    var satir = Ekran.Goster(new frmUrunSatisBilgisiEkrani("8690001", 0, "c100", null, 0, 0));
-                    foreach (var miktar in new[] { "6", "15", "2" })
+                    for (int i = 0; i < 3; i++)
                     {
-                        Ekran.Enter(satir, "txtMiktar", miktar);
-                        fiyatlar.Add(Ekran.Alan<TextBox>(satir, "txtBirimFiyat").Text._ToDoubleR().ToString());
+                        var satir = new frmUrunSatisBilgisiEkrani("8690001", 0, "c100", null, 0, 0);
+                        satir.ShowDialog();
+                        fiyatlar.Add(satir.secilen.BirimF);
                     }
-                });
-                Assert.Equal(new[] { "11", "12.5", "12.5" }.Select(x => double.Parse(x, System.Globalization.CultureInfo.InvariantCulture).ToString()), fiyatlar);
+                }, Miktar("6"), Miktar("15"), Miktar("2"));
+                Assert.Equal(new[] { 11, 12.5, 12.5 }, fiyatlar);
             }
         }
 

@@ -395,9 +395,7 @@ namespace ObdeTix.SatisIslemi
                 // dialog can check stock against them. For example, lines of 3 and 5 of the same
                 // item, editing the 3 line: 8 - 3 = 5.
                 var diger = fis.Urunler.Where(x => x.ItemID == fis.Urunler[dataGrid1.CurrentCell.RowNumber].ItemID).Sum(x => x.Miktar) - fis.Urunler[dataGrid1.CurrentCell.RowNumber].Miktar;
-                // The customer code is taken as the text before the first '-' in the displayed
-                // name.
-                frmUrunSatisBilgisiEkrani frm = new frmUrunSatisBilgisiEkrani("", 0, txtCari.Text.Split('-')[0].Trim(), fis.Urunler[dataGrid1.CurrentCell.RowNumber],0,diger);
+                frmUrunSatisBilgisiEkrani frm = new frmUrunSatisBilgisiEkrani("", 0, fis.Kodu, fis.Urunler[dataGrid1.CurrentCell.RowNumber],0,diger);
                 frm.ShowDialog();
                 // The edited product replaces every line with the same ItemID, and each keeps its
                 // own line number.

@@ -127,12 +127,9 @@ namespace ObdeTix.SatisIslemi
                 return;
             }
 
-            // Returns only if this message box answers No.
-            if (_gelenFis.Odemeler.Count == 0 && _gelenFis.Urunler.Count == 0 && new frmMessagaBox(
-                                                                                     frmMessagaBox.gelisTipi.Hata,
-                                                                                     "Hareketi Olmayan Fiş Eklenemez")
-                                                                                     .ShowDialog() == DialogResult.No)
+            if (_gelenFis.Odemeler.Count == 0 && _gelenFis.Urunler.Count == 0)
             {
+                new frmMessagaBox(frmMessagaBox.gelisTipi.Hata, "Hareketi Olmayan Fiş Eklenemez").ShowDialog();
                 return;
             }
 

@@ -41,8 +41,7 @@ namespace ObdeTix.SatisListesi
         private void btnAra_Click(object sender, EventArgs e)
         {
             // Column order is a contract: the delete, print and detail handlers read cells by
-            // index (0 ID, 1 transfer flag, 4 net total, 5 payments, 6 customer ID), so reordering
-            // this SELECT breaks them.
+            // index (0 ID, 1 transfer flag), so reordering this SELECT breaks them.
             var strSQLComm = "SELECT ID, CASE AKTARILDI WHEN 0 THEN 'H' ELSE 'E' END A, " +
                              "TARIH, UNVAN, GENEL_TOPLAM, ODEMELER, CARI_ID " +
                              "FROM SIPARIS_B WHERE PLAKA_ID = @PLAKA_ID AND SIL = 0 AND TARIH BETWEEN @DT1 AND @DT2";
@@ -148,7 +147,8 @@ namespace ObdeTix.SatisListesi
                             });
                         // Each sold quantity is added back to URUN.KALAN for its product
                         // reference, once per line item.
-                        foreach (var Master_Urun in clsSatisIslemi.Ornekle.FisGetir(dataGrid1[dataGrid1.CurrentCell.RowNumber, 0]._ToIntegerR()).Urunler)
+                        var silinen = clsSatisIslemi.Ornekle.FisGetir(dataGrid1[dataGrid1.CurrentCell.RowNumber, 0]._ToIntegerR());
+                        foreach (var Master_Urun in silinen.Urunler)
                             MyDBJop.Ornekle.CeExecuteNonQuery(clsTools.MyConnect,
                                 "UPDATE URUN SET KALAN = KALAN + @SATILAN WHERE URUNREF = @URUNREF", CommandType.Text,
                                 new KomutArgumanlari_
@@ -161,10 +161,8 @@ namespace ObdeTix.SatisListesi
                                     Parametre = Master_Urun.ItemID,
                                     ParametreAdi = "@URUNREF"
                                 });
-                        var NET = dataGrid1[dataGrid1.CurrentCell.RowNumber, 4]._ToIntegerR();
-                        var Odenen = dataGrid1[dataGrid1.CurrentCell.RowNumber, 5]._ToIntegerR();
-                        clsCariBakiye.Ornekle.BakiyeDegistir(dataGrid1[dataGrid1.CurrentCell.RowNumber, 6]._ToIntegerR(),
-                            Odenen - NET);
+                        // The balance takes back what the sale moved on it.
+                        clsCariBakiye.Ornekle.BakiyeDegistir(silinen.CariID, -silinen.CariBakiyeEtkisi);
                         // All cell reads happen before this refresh, because rebinding the grid
                         // moves CurrentCell off the deleted row.
                         btnAra_Click(null, null);

@@ -776,9 +776,7 @@ namespace ObdeTix.Sevkiyatlar
             frmUrunSatisBilgisiEkrani secilenUrun;
             if (fis.Urunler.Count > 0)
             {
-                // The customer code passed here is the part of the displayed title before the
-                // first '-', not fis.Kodu.
-                secilenUrun = new frmUrunSatisBilgisiEkrani("", 0, txtCari.Text.Split('-')[0].Trim(),
+                secilenUrun = new frmUrunSatisBilgisiEkrani("", 0, fis.Kodu,
                      fis.Urunler.Where(x => x.ItemID == fis.Urunler[dataGrid1.CurrentCell.RowNumber].ItemID).ToList().FirstOrDefault(),
                  1, fis.Urunler.Where(x => x.ItemID == fis.Urunler[dataGrid1.CurrentCell.RowNumber].ItemID).Sum(x => x.Miktar));
 
