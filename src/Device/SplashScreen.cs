@@ -29,13 +29,16 @@ namespace Device {
 		#region Overrideen Members
 		protected override void OnPaint(PaintEventArgs e)				// Repaint entire windows
 		{
-			Font fnt = new Font("Arial",10,FontStyle.Bold);
-			// The bitmap is loaded once and shared by all instances.
-			if (backgroundBmp == null)
-				backgroundBmp = (Bitmap)VeltaLin.Properties.Resources.ResourceManager.GetObject("AraYuz");
-			e.Graphics.DrawImage(backgroundBmp,0,0);
+			using (Font fnt = new Font("Arial",10,FontStyle.Bold))
+			using (SolidBrush firca = new SolidBrush(Color.Red))
+			{
+				// The bitmap is loaded once and shared by all instances.
+				if (backgroundBmp == null)
+					backgroundBmp = (Bitmap)VeltaLin.Properties.Resources.ResourceManager.GetObject("AraYuz");
+				e.Graphics.DrawImage(backgroundBmp,0,0);
 
-			e.Graphics.DrawString(_msg + _nkt,fnt,new SolidBrush(Color.Red),75,75);
+				e.Graphics.DrawString(_msg + _nkt,fnt,firca,75,75);
+			}
 		}
 
 
@@ -58,11 +61,13 @@ namespace Device {
             Update();
 			this.Refresh();
 			using (Graphics g = CreateGraphics())
+			using (Pen kalem = new Pen(Color.Black))
+			using (SolidBrush firca = new SolidBrush(Color.Black))
 			{
-                g.DrawRectangle(new Pen(Color.Black), new Rectangle(65, 95, barwidth, 12));
+                g.DrawRectangle(kalem, new Rectangle(65, 95, barwidth, 12));
                 // The bar width scales with percentage. For example, 50% gives 122 * 50 / 100 = 61
                 // px. Values above 100 draw past the 122 px outline.
-                g.FillRectangle(new SolidBrush(Color.Black), new Rectangle(65, 95, barwidth * percentage / 100, 12));
+                g.FillRectangle(firca, new Rectangle(65, 95, barwidth * percentage / 100, 12));
 			}
 		}
 

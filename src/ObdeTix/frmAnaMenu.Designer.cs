@@ -174,7 +174,7 @@ namespace ObdeTix
             this.label5.Size = new System.Drawing.Size(115, 30);
             this.label5.Text = "VERİ\r\nGÜNCELLEME";
             this.label5.TextAlign = System.Drawing.ContentAlignment.TopCenter;
-            this.label5.ParentChanged += new System.EventHandler(this.btnVeriGuncelle_Click);
+            this.label5.Click += new System.EventHandler(this.btnVeriGuncelle_Click);
             // 
             // btnSatisIslemi
             // 
@@ -193,7 +193,7 @@ namespace ObdeTix
             this.label6.Size = new System.Drawing.Size(115, 30);
             this.label6.Text = "SATIŞ\r\nİŞLEMİ";
             this.label6.TextAlign = System.Drawing.ContentAlignment.TopCenter;
-            this.label6.ParentChanged += new System.EventHandler(this.btnSatisIslemi_Click);
+            this.label6.Click += new System.EventHandler(this.btnSatisIslemi_Click);
             // 
             // btnSatisListesi
             // 
@@ -212,7 +212,7 @@ namespace ObdeTix
             this.label7.Size = new System.Drawing.Size(115, 30);
             this.label7.Text = "SATIŞ\r\nLİSTELERİ";
             this.label7.TextAlign = System.Drawing.ContentAlignment.TopCenter;
-            this.label7.ParentChanged += new System.EventHandler(this.btnSatisListesi_Click);
+            this.label7.Click += new System.EventHandler(this.btnSatisListesi_Click);
             // 
             // btnTalepEkle
             // 
@@ -231,7 +231,7 @@ namespace ObdeTix
             this.label8.Size = new System.Drawing.Size(115, 30);
             this.label8.Text = "TALEP\r\nEKLE";
             this.label8.TextAlign = System.Drawing.ContentAlignment.TopCenter;
-            this.label8.ParentChanged += new System.EventHandler(this.btnTalepEkle_Click);
+            this.label8.Click += new System.EventHandler(this.btnTalepEkle_Click);
             // 
             // btnIadeAl
             // 
@@ -250,7 +250,7 @@ namespace ObdeTix
             this.label9.Size = new System.Drawing.Size(115, 30);
             this.label9.Text = "İADE\r\nAL";
             this.label9.TextAlign = System.Drawing.ContentAlignment.TopCenter;
-            this.label9.ParentChanged += new System.EventHandler(this.btnIadeAl_Click);
+            this.label9.Click += new System.EventHandler(this.btnIadeAl_Click);
             // 
             // btnMasrafEkle
             // 
@@ -269,7 +269,7 @@ namespace ObdeTix
             this.label10.Size = new System.Drawing.Size(115, 30);
             this.label10.Text = "MASRAF\r\nEKLE";
             this.label10.TextAlign = System.Drawing.ContentAlignment.TopCenter;
-            this.label10.ParentChanged += new System.EventHandler(this.btnMasrafEkle_Click);
+            this.label10.Click += new System.EventHandler(this.btnMasrafEkle_Click);
             // 
             // btnGunSonu
             // 
@@ -289,7 +289,7 @@ namespace ObdeTix
             this.label11.Size = new System.Drawing.Size(115, 30);
             this.label11.Text = "GÜN\r\nSONU";
             this.label11.TextAlign = System.Drawing.ContentAlignment.TopCenter;
-            this.label11.ParentChanged += new System.EventHandler(this.btnGunSonu_Click);
+            this.label11.Click += new System.EventHandler(this.btnGunSonu_Click);
             // 
             // btnSevkiyatlar
             // 
@@ -308,7 +308,7 @@ namespace ObdeTix
             this.label12.Size = new System.Drawing.Size(115, 30);
             this.label12.Text = "SEVKİYAT\r\nHAREKETİ";
             this.label12.TextAlign = System.Drawing.ContentAlignment.TopCenter;
-            this.label12.ParentChanged += new System.EventHandler(this.btnSevkiyatlar_Click);
+            this.label12.Click += new System.EventHandler(this.btnSevkiyatlar_Click);
             // 
             // btnSystemGuncelle
             // 

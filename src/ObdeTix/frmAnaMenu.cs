@@ -53,7 +53,8 @@ namespace ObdeTix
                     al.ShowDialog();
                     this.Enabled = false;
 
-                    clsVeriGuncelleme.Guncelleme(al._urun, al._fiyat, al._cari, al._cariUrunGrubu, al._kullanicilar);
+                    try { clsVeriGuncelleme.Guncelleme(al._urun, al._fiyat, al._cari, al._cariUrunGrubu, al._kullanicilar); }
+                    catch (Exception ex) { new frmMessagaBox(frmMessagaBox.gelisTipi.Hata, ex.Message).ShowDialog(); }
                     this.Enabled = true;
                 }
                 else
@@ -65,7 +66,8 @@ namespace ObdeTix
                         al.ShowDialog();
                         this.Enabled = false;
 
-                        clsVeriGuncelleme.Guncelleme(al._urun, al._fiyat, al._cari, al._cariUrunGrubu, al._kullanicilar);
+                        try { clsVeriGuncelleme.Guncelleme(al._urun, al._fiyat, al._cari, al._cariUrunGrubu, al._kullanicilar); }
+                        catch (Exception ex) { new frmMessagaBox(frmMessagaBox.gelisTipi.Hata, ex.Message).ShowDialog(); }
                         this.Enabled = true;
                     }
                 }
@@ -173,7 +175,9 @@ namespace ObdeTix
         {
             if (clsTerminal.CheckWirelessStrength())
             {
-                var uygulamaVersiyon = decimal.Parse(string.Format("{0}.{1}", Assembly.GetExecutingAssembly().GetName().Version.Major, Assembly.GetExecutingAssembly().GetName().Version.Minor));
+                // Built as major + minor / 10, the way CheckUpdates reads the server's version, so
+                // the two compare alike whatever the device's decimal separator.
+                var uygulamaVersiyon = Assembly.GetExecutingAssembly().GetName().Version.Major + Assembly.GetExecutingAssembly().GetName().Version.Minor / 10m;
                 var yeniVersiyon = clsTerminal.CheckUpdates(ref xxx);
                 if (yeniVersiyon > uygulamaVersiyon)
                 {

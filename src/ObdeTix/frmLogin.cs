@@ -26,7 +26,7 @@ namespace ObdeTix
             {
                 foreach (DataRow dr in MyDBJop.Ornekle.CeExecuteReader(clsTools.MyConnect, "SELECT CNN, FRM, DNM, CODE, YAZDIRMA FROM PARAM", CommandType.Text).Rows)
                 {
-                    clsTools.YouConnect = "Data Source=203.0.113.10;Initial Catalog=GLG;Persist Security Info=True; User ID=sa;Password=<password>; connection timeout=60;";
+                    clsTools.YouConnect = clsTools.DisBaglanti;
                     clsTools.FrmNo = dr[1].ToString();
                     clsTools.DnmNo = dr[2].ToString();
                     clsTools.KayitKodu = dr[3].ToString();
@@ -37,7 +37,7 @@ namespace ObdeTix
             }
             catch (Exception) { }
 
-            btnBaglanti.Visible = "Data Source=203.0.113.10;Initial Catalog=GLG;Persist Security Info=True; User ID=sa;Password=<password>; connection timeout=60;" != clsTools.YouConnect;
+            btnBaglanti.Visible = clsTools.DisBaglanti != clsTools.YouConnect;
         }
 
         private void plakaDoldur()
@@ -56,7 +56,7 @@ namespace ObdeTix
             if (string.IsNullOrEmpty(cmbPlaka.Text.Trim()) ||
                 string.IsNullOrEmpty(txtSifresi.Text.Trim()))
             {
-                if (string.IsNullOrEmpty(cmbPlaka.Text))
+                if (string.IsNullOrEmpty(cmbPlaka.Text.Trim()))
                     MessageBox.Show("Araç Plakası Boş Geçilemez", "Kullanıcı Bilgisi", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
                 else
                     MessageBox.Show("Şifre Boş Geçilemez", "Kullanıcı Bilgisi", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
@@ -125,13 +125,13 @@ namespace ObdeTix
         {
             if (((RadioButton)sender).Name == "rdIc" && ((RadioButton)sender).Checked)
             {
-                clsTools.YouConnect = "Data Source=192.168.2.250; Initial Catalog=GLG; Persist Security Info=True; User ID=sa;Password=<password>; connection timeout=60;";
+                clsTools.YouConnect = clsTools.IcBaglanti;
                 return;
             }
 
             foreach (DataRow dr in MyDBJop.Ornekle.CeExecuteReader(clsTools.MyConnect, "SELECT CNN, FRM, DNM, CODE, YAZDIRMA FROM PARAM", CommandType.Text).Rows)
             {
-                clsTools.YouConnect = "Data Source=203.0.113.10;Initial Catalog=GLG;Persist Security Info=True; User ID=sa;Password=<password>; connection timeout=60;";
+                clsTools.YouConnect = clsTools.DisBaglanti;
                 clsTools.FrmNo = dr[1].ToString();
                 clsTools.DnmNo = dr[2].ToString();
                 clsTools.KayitKodu = dr[3].ToString();
@@ -160,7 +160,16 @@ namespace ObdeTix
 
         private void btnUser_Click(object sender, EventArgs e)
         {
-            clsLogin.girisSystem();
+            try
+            {
+                clsLogin.girisSystem();
+            }
+            catch (Exception ex)
+            {
+                // The server could not be read, so the users stored on the terminal are kept.
+                MessageBox.Show("Kullanıcılar Kaydedilemedi: " + ex.Message);
+                return;
+            }
             MessageBox.Show("Kullanıcılar Kaydedildi.");
         }
 
@@ -168,7 +177,7 @@ namespace ObdeTix
         {
             SistemVeriTabani.clsVeriTabani.Ornekle.DataBaseOlustur();
 
-            clsTools.YouConnect = "Data Source=203.0.113.10;Initial Catalog=GLG;Persist Security Info=True; User ID=sa;Password=<password>; connection timeout=60;";
+            clsTools.YouConnect = clsTools.DisBaglanti;
             clsTools.FrmNo = "100";
             clsTools.DnmNo = "01";
             clsTools.KayitKodu = "<registration-code>";

@@ -24,14 +24,14 @@ namespace ObdeTix
             if (gelen == gelisTipi.Hata)
             {
                 pictureBox1.Image = VeltaLin.Properties.Resources.icn64_Error;
-                System.Media.SystemSounds.Exclamation.Play();
+                System.Media.SystemSounds.Hand.Play();
                 txtMsj.Text = gelenMsj;
                 btnHayir.Visible = btnEvet.Visible = false;
             }
             else if (gelen == gelisTipi.Uyari)
             {
                 pictureBox1.Image = VeltaLin.Properties.Resources.icn64_Warning;
-                System.Media.SystemSounds.Hand.Play();
+                System.Media.SystemSounds.Exclamation.Play();
                 txtMsj.Text = gelenMsj;
                 btnHayir.Visible = btnEvet.Visible = false;
             }

@@ -536,16 +536,24 @@ namespace ObdeTix
 
         private void btnOnlineFiyatGuncelle_Click(object sender, EventArgs e)
         {
-            // Without a connection the refresh stops before asking for confirmation.
-            if (clsTerminal.AslaIzinVerme())
+            try
             {
-                new frmMessagaBox(frmMessagaBox.gelisTipi.Soru_YES_NO, "Cihazınızda internet bağlantısı bulunmamaktadır.\nİnternet bağlantınızı kontrol ediniz.\nİşleme devam edilmeyecektir.").ShowDialog();
+                // Without a connection the refresh stops before asking for confirmation.
+                if (clsTerminal.AslaIzinVerme())
+                {
+                    new frmMessagaBox(frmMessagaBox.gelisTipi.Soru_YES_NO, "Cihazınızda internet bağlantısı bulunmamaktadır.\nİnternet bağlantınızı kontrol ediniz.\nİşleme devam edilmeyecektir.").ShowDialog();
+                }
+                else if (new frmMessagaBox(frmMessagaBox.gelisTipi.Soru_YES_NO, "İlgili Ürünün Fiyatı Güncellenecektir.\nOnaylıyor musunuz?").ShowDialog() == DialogResult.Yes)
+                    if (clsTerminal.CheckWirelessStrength())
+                        UrunGuncelle();
+                    else if (new frmMessagaBox(frmMessagaBox.gelisTipi.Soru_YES_NO, "Sinyal Durumunuz zayıf. \nFiyat güncellemmesine devam etmek istiyor musunuz?").ShowDialog() == DialogResult.Yes)
+                        UrunGuncelle();
             }
-            else if (new frmMessagaBox(frmMessagaBox.gelisTipi.Soru_YES_NO, "İlgili Ürünün Fiyatı Güncellenecektir.\nOnaylıyor musunuz?").ShowDialog() == DialogResult.Yes)
-                if (clsTerminal.CheckWirelessStrength())
-                    UrunGuncelle();
-                else if (new frmMessagaBox(frmMessagaBox.gelisTipi.Soru_YES_NO, "Sinyal Durumunuz zayıf. \nFiyat güncellemmesine devam etmek istiyor musunuz?").ShowDialog() == DialogResult.Yes)
-                    UrunGuncelle();
+            catch (Exception ex)
+            {
+                // A server read that fails stops the refresh, and the message says why.
+                new frmMessagaBox(frmMessagaBox.gelisTipi.Hata, ex.Message).ShowDialog();
+            }
         }
 
         private void UrunGuncelle()
@@ -581,15 +589,19 @@ namespace ObdeTix
 
             // Quantities sent on this vehicle's orders but not yet received are subtracted. For
             // example, ONHAND 20 with 5 pending leaves KALAN 15.
-            foreach (DataRow dr in MyDBJop.Ornekle.ExecuteReader(clsTools.YouConnect, $"SELECT TM_ID, SUM(GONDERILEN) FROM MERKEZ_B AS FB LEFT OUTER JOIN MERKEZ_S AS FS ON FB.ID = FS.SIP_ID WHERE ALINDI = 0 AND FB.PLAKA_ID = @PLAKA_ID AND TM_ID = {lblKodu.Tag._ToIntegerR()}",
+            foreach (DataRow dr in MyDBJop.Ornekle.ExecuteReader(clsTools.YouConnect, $"SELECT TM_ID, SUM(GONDERILEN) FROM MERKEZ_B AS FB LEFT OUTER JOIN MERKEZ_S AS FS ON FB.ID = FS.SIP_ID WHERE ALINDI = 0 AND FB.PLAKA_ID = @PLAKA_ID AND TM_ID = {lblKodu.Tag._ToIntegerR()} GROUP BY TM_ID",
                CommandType.Text, new KomutArgumanlari_() { Parametre = clsUser.Plaka, ParametreAdi = "@PLAKA_ID" }).Rows)
                 MyDBJop.Ornekle.CeExecuteNonQuery(clsTools.MyConnect, "UPDATE URUN SET KALAN = KALAN - @KALAN WHERE URUNREF = @URUNREF", CommandType.Text, new KomutArgumanlari_() { Parametre = dr[0]._ToIntegerR(), ParametreAdi = "@URUNREF" },
                    new KomutArgumanlari_() { Parametre = dr[1]._ToIntegerR(), ParametreAdi = "@KALAN" });
 
 
-            // The stock label is read again from the local table after all updates.
+            // The stock label and the price are read again from the local table after all
+            // updates, so a product left with no active price shows 0 and EKLE refuses it.
             lblMiktar.Text = MyDBJop.Ornekle.CeExecuteScalar_Int(clsTools.MyConnect, "SELECT KALAN FROM URUN WHERE URUNREF = " + lblKodu.Tag._ToIntegerR(),
                         CommandType.Text).ToString();
+            lblKalan.Text = (lblMiktar.Text._ToIntegerR() - lblEklenen.Text._ToIntegerR())._ToString();
+            txtBirimFiyat.Text = tekFiyat = MyDBJop.Ornekle.CeExecuteScalar(clsTools.MyConnect, "SELECT FIYAT FROM URUN WHERE URUNREF = @URUNREF", CommandType.Text,
+                        new KomutArgumanlari_() { Parametre = lblKodu.Tag._ToIntegerR(), ParametreAdi = "@URUNREF" })._ToFloatR().ToString("N");
         }
     }
 }

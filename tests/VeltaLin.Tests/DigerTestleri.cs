@@ -47,15 +47,21 @@ namespace VeltaLin.Tests
                 o.Merkez("INSERT INTO LV_100_01_GNTOTST (STOCKREF, INVENNO, ONHAND) VALUES (10, 1, 30)");
                 o.Merkez("INSERT INTO MERKEZ_B (ALINDI, AKTARILDI, TARIH, PLAKA_ID) VALUES (0, 1, @p0, '34ABC12')", DateTime.Today);
                 o.Merkez("INSERT INTO MERKEZ_S (SIP_ID, TM_ID, MIKTAR, GONDERILEN) VALUES (1, 10, 5, 4)");
-                string stok = null;
+                // A product with no active price left on the server.
+                o.Merkez("INSERT INTO LG_100_ITEMS (LOGICALREF, CODE, NAME, SPECODE) VALUES (11, 'ŞEKER', 'ŞEKER', 'GRP')");
+                string stok = null, fiyatsiz = null;
                 Ekran.Calistir(() =>
                 {
                     var satir = Ekran.Goster(new frmUrunSatisBilgisiEkrani("8690001", 0, "c100", null, 0, 0));
                     Ekran.Bas(satir, "btnOnlineFiyatGuncelle");
                     stok = Ekran.Alan<Label>(satir, "lblMiktar").Text;
-                }, Ekran.Evet, Ekran.Evet);
+                    satir = Ekran.Goster(new frmUrunSatisBilgisiEkrani("8690002", 0, "c100", null, 0, 0));
+                    Ekran.Bas(satir, "btnOnlineFiyatGuncelle");
+                    fiyatsiz = Ekran.Alan<TextBox>(satir, "txtBirimFiyat").Text;
+                }, Ekran.Evet, Ekran.Evet, Ekran.Evet, Ekran.Evet);
 
                 Assert.Equal("26", stok);
+                Assert.Equal(0.0.ToString("N"), fiyatsiz);
                 Assert.Equal(new object[] { "GRP2", "cay-1", 14.0, 26.0 }, MyDBJop.Ornekle.CeExecuteReader(clsTools.MyConnect, "SELECT GURUP, KODU, FIYAT, KALAN FROM URUN WHERE URUNREF = 10").Rows[0].ItemArray);
             }
         }
@@ -83,9 +89,9 @@ namespace VeltaLin.Tests
         }
 
         [Fact]
-        public void Yerel_veritabani_hatasi_islemi_geri_alir_ve_bilinen_bos_degerleri_dondurur()
+        public void Veritabani_hatasi_islemi_geri_alir_ve_bilinen_bos_degerleri_dondurur()
         {
-            using (var o = new Ortam())
+            using (var o = new Ortam().Sunucu())
             {
                 var islemler = new[]
                 {
@@ -96,6 +102,10 @@ namespace VeltaLin.Tests
                 Assert.Equal(0, MyDBJop.Ornekle.CeExecuteScalar_Int(clsTools.MyConnect, "SELECT COUNT(*) FROM MASRAF"));
                 Assert.True(MyDBJop.Ornekle.CeExecuteNonQuery_WithTransaction(clsTools.MyConnect, new[] { islemler[0], islemler[0] }));
                 Assert.Equal(2, MyDBJop.Ornekle.CeExecuteScalar_Int(clsTools.MyConnect, "SELECT COUNT(*) FROM MASRAF"));
+                // A command given no argument list fails outside SQL: the batch is still rolled back.
+                var argumansiz = new TransacsionArgumanlari_ { Komut = "DELETE FROM MASRAF" };
+                Assert.False(MyDBJop.Ornekle.CeExecuteNonQuery_WithTransaction(clsTools.MyConnect, new[] { islemler[0], argumansiz }));
+                Assert.Equal(2, MyDBJop.Ornekle.CeExecuteScalar_Int(clsTools.MyConnect, "SELECT COUNT(*) FROM MASRAF"));
 
                 Assert.Equal(0, MyDBJop.Ornekle.CeExecuteReader(clsTools.MyConnect, "SELECT * FROM YOK").Rows.Count);
                 Assert.False(MyDBJop.Ornekle.CeExecuteNonQuery(clsTools.MyConnect, "DELETE FROM YOK"));
@@ -105,6 +115,13 @@ namespace VeltaLin.Tests
                 Assert.Equal("", MyDBJop.Ornekle.CeExecuteScalar(clsTools.MyConnect, "SELECT ID FROM MASRAF WHERE ID = 99"));
                 Assert.Equal(DBNull.Value, MyDBJop.Ornekle.CeExecuteScalar(clsTools.MyConnect, "SELECT TARIH FROM MASRAF"));
                 Assert.Equal(0m, MyDBJop.Ornekle.CeExecuteScalar_Decimal(clsTools.MyConnect, "SELECT X FROM YOK"));
+                Assert.Equal(0m, MyDBJop.Ornekle.CeExecuteScalar_Decimal(clsTools.MyConnect, "SELECT SUM(TUTAR) FROM MASRAF WHERE ID = 99"));
+
+                // The central server: NULL results give 0, and a failed query is not taken for an
+                // empty one.
+                Assert.Equal(0, MyDBJop.Ornekle.ExecuteScalar_Int(clsTools.YouConnect, "SELECT MAX(ID) FROM MASRAF"));
+                Assert.Equal(0m, MyDBJop.Ornekle.ExecuteScalar_Decimal(clsTools.YouConnect, "SELECT SUM(TUTAR) FROM MASRAF"));
+                Assert.Throws<System.Data.SqlClient.SqlException>(() => MyDBJop.Ornekle.ExecuteReader(clsTools.YouConnect, "SELECT * FROM YOK"));
             }
         }
     }

@@ -173,7 +173,7 @@ namespace VeltaLin.Tests
             clsUser.Plaka = Plaka;
             clsUser.Aciklama = "BOLGE1";
             clsUser.AmbarNo = 1;
-            clsTools.YouConnect = "Data Source=203.0.113.10;Initial Catalog=GLG;Persist Security Info=True; User ID=sa;Password=<password>; connection timeout=60;";
+            clsTools.YouConnect = clsTools.DisBaglanti;
             // Until a test starts the server stand-in, SQL Server connections go to a closed local port.
             clsTools.SqlSunucu = "127.0.0.1,1";
         }

@@ -155,15 +155,17 @@ namespace VeltaLin.Tests
                     f => { Ekran.Yaz(f, "txtVeri", "sek"); Ekran.Bas(f, "btnAra"); Ekran.Cift(f, "dataGrid1"); },
                     f => { Ekran.Yaz(f, "txtMiktar", "1"); Ekran.Alan<CheckBox>(f, "chkArizali").Checked = true; Ekran.Bas(f, "mnTamam"); },
                     Ekran.Evet,
-                    f => { Ekran.Sec(f, 0); Ekran.Cift(f, "dataGrid1"); Ekran.Bas(f, "btnKaydet"); },
-                    f => { Ekran.Yaz(f, "txtMiktar", "3"); Ekran.Bas(f, "mnTamam"); },
+                    // The sound line goes to 3 and is marked faulty, the faulty one becomes sound.
+                    f => { Ekran.Sec(f, 0); Ekran.Cift(f, "dataGrid1"); Ekran.Sec(f, 1); Ekran.Cift(f, "dataGrid1"); Ekran.Bas(f, "btnKaydet"); },
+                    f => { Ekran.Yaz(f, "txtMiktar", "3"); Ekran.Alan<CheckBox>(f, "chkArizali").Checked = true; Ekran.Bas(f, "mnTamam"); },
+                    f => { Ekran.Alan<CheckBox>(f, "chkArizali").Checked = false; Ekran.Bas(f, "mnTamam"); },
                     Ekran.Evet);
 
                 Assert.Equal(50 - 25 - 5, kayittanSonra);
-                Assert.Equal(new[] { "10:3:37.5:0", "11:1:5:1" }, Yerel("SELECT URUN_ID, MIKTAR, TOPLAM, ARIZALIMI FROM IADE_S ORDER BY URUN_ID").Cast<DataRow>()
+                Assert.Equal(new[] { "10:3:37.5:1", "11:1:5:0" }, Yerel("SELECT URUN_ID, MIKTAR, TOPLAM, ARIZALIMI FROM IADE_S ORDER BY URUN_ID").Cast<DataRow>()
                     .Select(r => string.Join(":", r.ItemArray.Select(v => Convert.ToString(v, System.Globalization.CultureInfo.InvariantCulture)))));
                 Assert.Equal(new object[] { 100, "c100", "bakkal", 0 }, Yerel("SELECT CARI_ID, KODU, UNVAN, AKTARILDI FROM IADE_B")[0].ItemArray.Select(v => v is long ? (object)Convert.ToInt32(v) : v));
-                Assert.Equal(new[] { 11.0, 20.0 }, Yerel("SELECT KALAN FROM URUN ORDER BY URUNREF").Cast<DataRow>().Select(r => (double)r[0]));
+                Assert.Equal(new[] { 8.0, 21.0 }, Yerel("SELECT KALAN FROM URUN ORDER BY URUNREF").Cast<DataRow>().Select(r => (double)r[0]));
                 Assert.Equal(kayittanSonra - 12.5, clsCariBakiye.Ornekle.BakiyeGetir(100));
             }
         }

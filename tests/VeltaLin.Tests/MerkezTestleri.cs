@@ -17,7 +17,7 @@ namespace VeltaLin.Tests
         }
 
         [Fact]
-        public void Kullanici_yukleme_satis_elemanlarini_ve_ambarlarini_kopyalar()
+        public void Kullanici_yukleme_satis_elemanlarini_ve_ambarlarini_kopyalar_sunucu_yoksa_eskileri_korur()
         {
             using (var o = new Ortam().Sunucu())
             {
@@ -30,6 +30,13 @@ namespace VeltaLin.Tests
                 Assert.Equal(1, kisiler.Count);
                 Assert.Equal(new object[] { "34ABC12", "1234", "KADIKÖY", 4, 1, 2, 3 }, kisiler[0].ItemArray.Select(v => v is long ? (object)Convert.ToInt32(v) : v));
                 Assert.Equal("Kullanıcılar Kaydedildi.", Ekran.Mesajlar.Single());
+
+                // The server cannot be reached: the users stored on the terminal stay.
+                clsTools.SqlSunucu = "127.0.0.1,1";
+                clsTools.YouConnect = clsTools.YouConnect.Replace("connection timeout=60", "connection timeout=1");
+                Ekran.Calistir(() => Ekran.Bas(Ekran.Goster(new frmLogin()), "btnUser"), Ekran.Tamam);
+                Assert.Equal(1, Yerel("SELECT PLAKA FROM PERSON").Count);
+                Assert.StartsWith("Kullanıcılar Kaydedilemedi", Ekran.Mesajlar.Single());
             }
         }
 
@@ -93,7 +100,7 @@ namespace VeltaLin.Tests
                 o.Yerel("INSERT INTO SIPARIS_B (TARIH, CARI_ID, KODU, UNVAN, TOPLAM, IND_MIKTAR, MAS_MIKTAR, GENEL_TOPLAM, AKTARILDI, PLAKA_ID, SIL, ODEMELER, BOLGE, SAAT) VALUES (@p0, 100, 'c100', 'bakkal', 25, 0, 0, 25, 0, '34ABC12', 0, 10, 'BOLGE1', 0)", bugun);
                 o.Yerel("INSERT INTO SIPARIS_S (SIP_ID, TM_ID, GURUP, KODU, CINSI, MIKTAR, FIYAT, ARATOP, KDVORANI, NETTOPLAM) VALUES (1, 10, 'GRP', 'u10', 'cay', 2, 12.5, 25, 0, 25)");
                 o.Yerel("INSERT INTO ODEMELER (SIP_ID, TYPE, CINSI, TUTAR) VALUES (1, 1, 'NAKİT', 10)");
-                // A sale with no lines and no payments is not marked sent.
+                // A sale with no lines and no payments is sent once, as a complete header.
                 o.Yerel("INSERT INTO SIPARIS_B (TARIH, CARI_ID, KODU, UNVAN, TOPLAM, IND_MIKTAR, MAS_MIKTAR, GENEL_TOPLAM, AKTARILDI, PLAKA_ID, SIL, ODEMELER, BOLGE, SAAT) VALUES (@p0, 100, 'c100', 'bakkal', 0, 0, 0, 0, 0, '34ABC12', 0, 0, 'BOLGE1', 0)", bugun);
                 o.Yerel("INSERT INTO TALEP (TARIH, CARI_ID, KODU, CARI, TALEP, PLAKA_ID, AKTARILDI, BOLGE) VALUES (@p0, 100, 'c100', 'bakkal', 'raf istiyor', '34ABC12', 0, 'BOLGE1')", bugun);
                 o.Yerel("INSERT INTO MASRAF (TARIH, ACIKLAMA, TUTAR, PLAKA_ID, AKTARILDI, BOLGE) VALUES (@p0, 'Yakıt', 300, '34ABC12', 0, 'BOLGE1')", bugun);
@@ -109,8 +116,8 @@ namespace VeltaLin.Tests
                 Assert.Equal(new object[] { "c100", 25.0, 10.0, "BOLGE1", "34ABC12", 0 }, o.Merkez1("SELECT KODU, GENEL_TOPLAM, ODEMELER, BOLGE, PLAKA_ID, HATALI FROM SIPARIS_B WHERE ID = 1"));
                 Assert.Equal(new object[] { 1, 10, 2.0, 25.0 }, o.Merkez1("SELECT SIP_ID, TM_ID, MIKTAR, NETTOPLAM FROM SIPARIS_S"));
                 Assert.Equal(new object[] { 1, 1, 10.0 }, o.Merkez1("SELECT SIP_ID, TYPE, TUTAR FROM ODEMELER"));
-                Assert.Equal(new object[] { 1, 0 }, Yerel("SELECT AKTARILDI FROM SIPARIS_B ORDER BY ID").Cast<DataRow>().Select(r => r[0]));
-                Assert.Equal(1, o.Merkez1("SELECT HATALI FROM SIPARIS_B WHERE ID = 2")[0]);
+                Assert.Equal(new object[] { 1, 1 }, Yerel("SELECT AKTARILDI FROM SIPARIS_B ORDER BY ID").Cast<DataRow>().Select(r => r[0]));
+                Assert.Equal(0, o.Merkez1("SELECT HATALI FROM SIPARIS_B WHERE ID = 2")[0]);
                 Assert.Equal(new object[] { "raf istiyor", "34ABC12" }, o.Merkez1("SELECT TALEP, PLAKA_ID FROM TALEP"));
                 Assert.Equal(new object[] { "Yakıt", 300.0 }, o.Merkez1("SELECT ACIKLAMA, TUTAR FROM MASRAF"));
                 Assert.Equal(new object[] { 0, 1 }, o.Merkez1("SELECT IADE_B.HATALI, ARIZALIMI FROM IADE_B JOIN IADE_S ON IADE_S.BID = IADE_B.ID"));

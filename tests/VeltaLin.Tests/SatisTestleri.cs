@@ -119,25 +119,36 @@ namespace VeltaLin.Tests
         }
 
         [Fact]
-        public void Stok_kontrolu_bir_urunun_butun_satirlarini_sayar_sifir_ve_fazla_miktari_reddeder()
+        public void Stok_kontrolu_bir_urunun_butun_satirlarini_sayar_sifir_ve_fazla_miktari_reddeder_duzenleme_tek_satiri_degistirir()
         {
             using (var o = new Ortam())
             {
                 o.UrunVeCari();
+                var miktarlar = new List<int>();
                 Ekran.Calistir(() =>
                 {
                     var satis = Ekran.Goster(new frmAnaSatisMenu(0));
                     Ekran.Enter(satis, "txtUrunBilgisi", "8690001");
                     Ekran.Enter(satis, "txtUrunBilgisi", "8690001");
                     Assert.Equal(62.5.ToString("N"), Ekran.Alan<Label>(satis, "lblToplam").Text);
+                    // A second line of the same product; editing it changes that line alone, and
+                    // an edit closed without a choice changes nothing.
+                    Ekran.Enter(satis, "txtUrunBilgisi", "8690001");
+                    Ekran.Sec(satis, 1);
+                    Ekran.Cift(satis, "dataGrid1");
+                    Ekran.Cift(satis, "dataGrid1");
+                    miktarlar.AddRange(Ekran.Alan<clsFisBaslik>(satis, "fis").Urunler.Select(u => u.Miktar));
+                    Assert.Equal(75.0.ToString("N"), Ekran.Alan<Label>(satis, "lblToplam").Text);
                 },
                     f => { Ekran.Enter(f, "txtMiktar", "0"); Ekran.Bas(f, "mnEkle"); }, Ekran.Tamam,
                     f => { Ekran.Enter(f, "txtMiktar", "9"); Ekran.Bas(f, "mnEkle"); }, Ekran.Tamam,
                     Miktar("5"),
-                    Miktar("4"), Ekran.Tamam);
+                    Miktar("4"), Ekran.Tamam,
+                    Miktar("2"), Miktar("1"), f => f.Close());
 
                 Assert.Equal(new[] { "Miktar 0'dan büyük olmalıdır.", "Depo Miktarından Fazla Ürün Satışı Yapamazsınız!!!" }, new[] { Ekran.Mesajlar[1], Ekran.Mesajlar[3] });
-                Assert.StartsWith("Depo Miktarından (8) Toplamda 1 miktar fazla", Ekran.Mesajlar.Last());
+                Assert.StartsWith("Depo Miktarından (8) Toplamda 1 miktar fazla", Ekran.Mesajlar[6]);
+                Assert.Equal(new[] { 5, 1 }, miktarlar);
             }
         }
 

@@ -108,14 +108,21 @@ namespace VeltaLin.Tests
                         Ekran.Bas(f, "btnCariFiltre");
                         Ekran.Alan<ComboBox>(f, "cmbPlaka").Text = "34XYZ99";
                         Ekran.Enter(f, "txtUrunBilgisi", "8690002");
+                        // A second line of the same product, edited on its own.
+                        Ekran.Enter(f, "txtUrunBilgisi", "8690002");
+                        Ekran.Sec(f, 1);
+                        Ekran.Cift(f, "dataGrid1");
                         Ekran.Bas(f, "mnKaydet");
                     },
-                    Urun("bak"), f => { Ekran.Enter(f, "txtMiktar", "6"); Ekran.Bas(f, "mnEkle"); }, Ekran.Tamam,
+                    Urun("bak"), f => { Ekran.Enter(f, "txtMiktar", "6"); Ekran.Bas(f, "mnEkle"); },
+                    f => { Ekran.Enter(f, "txtMiktar", "2"); Ekran.Bas(f, "mnEkle"); },
+                    f => { Ekran.Enter(f, "txtMiktar", "3"); Ekran.Bas(f, "mnEkle"); }, Ekran.Tamam,
                     Ekran.Evet, Ekran.Evet);
 
-                Assert.Equal("Müşterinize Sipariş Talebiniz Alınmıştır.", Ekran.Mesajlar[5]);
-                Assert.Equal(new object[] { 100, "c100", "34ABC12", "34XYZ99", 0, 0, 33.0 }, o.Merkez1("SELECT CARI_ID, KODU, PLAKA_ID, ARAC_ID, TYPE_, OKUNDU, GENEL_TOPLAM FROM CARIYE_SIPARIS_B"));
-                Assert.Equal(new object[] { 11, 6.0, 5.0 }, o.Merkez1("SELECT TM_ID, MIKTAR, FIYAT FROM CARIYE_SIPARIS_S"));
+                Assert.Equal("Müşterinize Sipariş Talebiniz Alınmıştır.", Ekran.Mesajlar[7]);
+                Assert.Equal(new object[] { 100, "c100", "34ABC12", "34XYZ99", 0, 0, 49.5 }, o.Merkez1("SELECT CARI_ID, KODU, PLAKA_ID, ARAC_ID, TYPE_, OKUNDU, GENEL_TOPLAM FROM CARIYE_SIPARIS_B"));
+                Assert.Equal(new[] { "11:6:5", "11:3:5" }, MyDBJop.Ornekle.ExecuteReader(clsTools.YouConnect, "SELECT TM_ID, MIKTAR, FIYAT FROM CARIYE_SIPARIS_S ORDER BY ID").Rows
+                    .Cast<DataRow>().Select(r => string.Join(":", r.ItemArray)));
                 Assert.Equal(new object[] { 1, 1, 1, 0 }, Tamsayi(Yerel("SELECT AKTARILDI, DURUM, LOGO_ID, TYPE_ FROM CARIYE_SIPARIS_B")[0]));
             }
         }

@@ -148,8 +148,8 @@ namespace ObdeTix.Classlar
             }
             catch (Exception ex)
             {
-                SqlCeException exc = (SqlCeException)ex;
-                string str = exc.Message;
+                SqlCeException exc = ex as SqlCeException;
+                string str = ex.Message;
             }
             finally
             {
@@ -299,7 +299,7 @@ namespace ObdeTix.Classlar
             }
             catch (Exception ex)
             {
-                SqlCeException ext = (SqlCeException)ex;
+                SqlCeException ext = ex as SqlCeException;
                 Sonuc = 0;
             }
             finally
@@ -344,9 +344,9 @@ namespace ObdeTix.Classlar
             }
             catch (Exception ex)
             {
-                // The 0 is assigned before the cast on the next line runs.
+                // A failed query or a NULL result gives 0.
                 Sonuc = 0;
-                SqlCeException ext = (SqlCeException)ex;
+                SqlCeException ext = ex as SqlCeException;
             }
             finally
             {
@@ -397,7 +397,7 @@ namespace ObdeTix.Classlar
             }
             catch (Exception ex)
             {
-                SqlCeException ext = (SqlCeException)ex;
+                SqlCeException ext = ex as SqlCeException;
                 Sonuc = false;
                 // tran is still null when Open or BeginTransaction failed, and then there is
                 // nothing to roll back.
@@ -482,9 +482,10 @@ namespace ObdeTix.Classlar
                 SqlDataReader rdr = cmd.ExecuteReader();
                 ds.Load(rdr);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string str = ex.Message;
+                // A failed query reaches the caller, so it is not taken for a query with no rows.
+                throw;
             }
             finally
             {
@@ -535,7 +536,7 @@ namespace ObdeTix.Classlar
             }
             catch (Exception ex)
             {
-                SqlException exc = (SqlException)ex;
+                SqlException exc = ex as SqlException;
             }
             finally
             {
@@ -586,7 +587,7 @@ namespace ObdeTix.Classlar
             }
             catch (Exception ex)
             {
-                SqlException exc = (SqlException)ex;
+                SqlException exc = ex as SqlException;
                 Sonuc = 0;
             }
             finally
@@ -638,7 +639,7 @@ namespace ObdeTix.Classlar
             }
             catch (Exception ex)
             {
-                SqlException exc = (SqlException)ex;
+                SqlException exc = ex as SqlException;
                 Sonuc = 0;
             }
             finally
@@ -688,7 +689,7 @@ namespace ObdeTix.Classlar
             catch (Exception ex)
             {
                 Sonuc = 0;
-                SqlException exc = (SqlException)ex;
+                SqlException exc = ex as SqlException;
             }
             finally
             {
@@ -743,7 +744,7 @@ namespace ObdeTix.Classlar
             }
             catch (Exception ex)
             {
-                SqlException exc = (SqlException)ex;
+                SqlException exc = ex as SqlException;
                 Sonuc = false;
                 // tran is null if Open or BeginTransaction threw, and then no rollback is
                 // attempted.

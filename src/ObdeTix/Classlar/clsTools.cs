@@ -60,6 +60,14 @@ namespace ObdeTix.Classlar
         public static string YouConnect { get; set; }
 
         /// <summary>
+        /// App.config'deki "DisBaglanti" ve "IcBaglanti" ayarları: merkez sunucunun dış ve iç ağdan
+        /// bağlantı cümleleri. Kullanıcı ve şifre kodda değil, bu ayarlardadır.
+        /// </summary>
+        public static string DisBaglanti { get; set; } = System.Configuration.ConfigurationManager.AppSettings["DisBaglanti"];
+
+        public static string IcBaglanti { get; set; } = System.Configuration.ConfigurationManager.AppSettings["IcBaglanti"];
+
+        /// <summary>
         /// App.config'deki "SqlSunucu" ayarı: doluysa her SQL Server bağlantısı bu adrese gider,
         /// yoksa koddaki bağlantı cümleleri olduğu gibi kullanılır.
         /// </summary>

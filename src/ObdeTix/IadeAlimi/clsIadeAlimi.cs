@@ -112,6 +112,14 @@ namespace ObdeTix.IadeAlimi
             double Toplam = MyDBJop.Ornekle.CeExecuteScalar(clsTools.MyConnect, "SELECT SUM(TOPLAM) FROM IADE_S WHERE BID = @BID", CommandType.Text,
                 new KomutArgumanlari_ { Parametre = _fis.KayitID, ParametreAdi = "@BID" })._ToDoubleR();
 
+            // The stock that the stored sound lines put back is taken out again first, so a line
+            // removed or marked faulty leaves stock, and each line below adds its whole quantity.
+            foreach (DataRow eski in MyDBJop.Ornekle.CeExecuteReader(clsTools.MyConnect, "SELECT URUN_ID, MIKTAR FROM IADE_S WHERE BID = @BID AND ARIZALIMI = 0", CommandType.Text,
+                new KomutArgumanlari_ { Parametre = _fis.KayitID, ParametreAdi = "@BID" }).Rows)
+                MyDBJop.Ornekle.CeExecuteNonQuery(clsTools.MyConnect, "UPDATE URUN SET KALAN = KALAN - @KALAN WHERE URUNREF = @URUNREF", CommandType.Text,
+                    new KomutArgumanlari_ { Parametre = eski[1]._ToIntegerR(), ParametreAdi = "@KALAN" },
+                    new KomutArgumanlari_ { Parametre = eski[0]._ToIntegerR(), ParametreAdi = "@URUNREF" });
+
             MyDBJop.Ornekle.CeExecuteScalar_Int(clsTools.MyConnect, "DELETE FROM IADE_S WHERE BID = @BID", CommandType.Text,
                 new KomutArgumanlari_ { Parametre = _fis.KayitID, ParametreAdi = "@BID" });
 
@@ -128,7 +136,7 @@ namespace ObdeTix.IadeAlimi
 
                 if (!item.ArizaliMi)
                     MyDBJop.Ornekle.CeExecuteNonQuery(clsTools.MyConnect, "UPDATE URUN SET KALAN = KALAN + @KALAN WHERE URUNREF = @URUNREF", CommandType.Text,
-                        new KomutArgumanlari_ { Parametre = item.Miktar - item.Miktar2, ParametreAdi = "@KALAN" },
+                        new KomutArgumanlari_ { Parametre = item.Miktar, ParametreAdi = "@KALAN" },
                         new KomutArgumanlari_ { Parametre = item.UrunID, ParametreAdi = "@URUNREF" });
 
             }

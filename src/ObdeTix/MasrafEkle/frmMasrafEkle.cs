@@ -82,14 +82,21 @@ namespace ObdeTix.MasrafEkle
             else
             {
                 // gelenID 0 means a new expense; any other value is the MASRAF ID being edited,
-                // and only its description and amount change.
+                // and only its description and amount change. A save that fails keeps the screen
+                // open.
+                bool kaydedildi;
                 if (this.gelenID == 0)
                 {
-                    MyDBJop.Ornekle.CeExecuteNonQuery(clsTools.MyConnect, "INSERT INTO MASRAF (TARIH, ACIKLAMA, TUTAR, PLAKA_ID, AKTARILDI, BOLGE) VALUES (@TARIH, @ACIKLAMA, @TUTAR, @PLAKA_ID, 0, @BOLGE)", System.Data.CommandType.Text, new KomutArgumanlari_[] { new KomutArgumanlari_ { Parametre = DateTime.Now._ToDateTimeOnly(), ParametreAdi = "@TARIH" }, new KomutArgumanlari_ { Parametre = this.txtMasraf.Text, ParametreAdi = "@ACIKLAMA" }, new KomutArgumanlari_ { Parametre = this.txtTutar.Text._ToDoubleR(), ParametreAdi = "@TUTAR" }, new KomutArgumanlari_ { Parametre = clsUser.Aciklama, ParametreAdi = "@BOLGE" }, new KomutArgumanlari_ { Parametre = clsUser.Plaka, ParametreAdi = "@PLAKA_ID" } });
+                    kaydedildi = MyDBJop.Ornekle.CeExecuteNonQuery(clsTools.MyConnect, "INSERT INTO MASRAF (TARIH, ACIKLAMA, TUTAR, PLAKA_ID, AKTARILDI, BOLGE) VALUES (@TARIH, @ACIKLAMA, @TUTAR, @PLAKA_ID, 0, @BOLGE)", System.Data.CommandType.Text, new KomutArgumanlari_[] { new KomutArgumanlari_ { Parametre = DateTime.Now._ToDateTimeOnly(), ParametreAdi = "@TARIH" }, new KomutArgumanlari_ { Parametre = this.txtMasraf.Text, ParametreAdi = "@ACIKLAMA" }, new KomutArgumanlari_ { Parametre = this.txtTutar.Text._ToDoubleR(), ParametreAdi = "@TUTAR" }, new KomutArgumanlari_ { Parametre = clsUser.Aciklama, ParametreAdi = "@BOLGE" }, new KomutArgumanlari_ { Parametre = clsUser.Plaka, ParametreAdi = "@PLAKA_ID" } });
                 }
                 else
                 {
-                    MyDBJop.Ornekle.CeExecuteNonQuery(clsTools.MyConnect, "UPDATE MASRAF SET ACIKLAMA = @ACIKLAMA, TUTAR = @TUTAR WHERE ID = @ID", System.Data.CommandType.Text, new KomutArgumanlari_[] { new KomutArgumanlari_ { Parametre = this.txtMasraf.Text, ParametreAdi = "@ACIKLAMA" }, new KomutArgumanlari_ { Parametre = this.txtTutar.Text._ToDoubleR(), ParametreAdi = "@TUTAR" }, new KomutArgumanlari_ { Parametre = this.gelenID, ParametreAdi = "@ID" } });
+                    kaydedildi = MyDBJop.Ornekle.CeExecuteNonQuery(clsTools.MyConnect, "UPDATE MASRAF SET ACIKLAMA = @ACIKLAMA, TUTAR = @TUTAR WHERE ID = @ID", System.Data.CommandType.Text, new KomutArgumanlari_[] { new KomutArgumanlari_ { Parametre = this.txtMasraf.Text, ParametreAdi = "@ACIKLAMA" }, new KomutArgumanlari_ { Parametre = this.txtTutar.Text._ToDoubleR(), ParametreAdi = "@TUTAR" }, new KomutArgumanlari_ { Parametre = this.gelenID, ParametreAdi = "@ID" } });
+                }
+                if (!kaydedildi)
+                {
+                    new frmMessagaBox(frmMessagaBox.gelisTipi.Hata, "Hata: Masraf kaydedilemedi.").ShowDialog();
+                    return;
                 }
                 base.Close();
             }

@@ -58,8 +58,17 @@ namespace ObdeTix.Ortak_Formlar
             }
             // YeniYazdirma selects label commands or plain text. Only the plain-text path goes
             // through Turkceyecevir.
-            if (clsTools.YeniYazdirma == true) SP.WriteLine(TeslimatFisi(fis));
-            else SP.WriteLine(Turkceyecevir(FisDosyasiOlustur(fis)));
+            try
+            {
+                if (clsTools.YeniYazdirma == true) SP.WriteLine(TeslimatFisi(fis));
+                else SP.WriteLine(Turkceyecevir(FisDosyasiOlustur(fis)));
+            }
+            catch (Exception ex)
+            {
+                // The port is closed, so the next print can open it again.
+                SP.Close();
+                return "Yazıcıya yazdırılırken bir sorun oluştu. Sebep:" + ex.Message;
+            }
             try
             {
                 if (SP.IsOpen) SP.Close();
@@ -81,7 +90,7 @@ namespace ObdeTix.Ortak_Formlar
             deger = deger.Replace('ş', 's');
             deger = deger.Replace('ç', 'c');
             deger = deger.Replace('ğ', 'g');
-            deger = deger.Replace('İ', 'i');
+            deger = deger.Replace('İ', 'I');
             deger = deger.Replace('ı', 'i');
             deger = deger.Replace('ü', 'u');
             deger = deger.Replace('ö', 'o');
@@ -182,7 +191,15 @@ namespace ObdeTix.Ortak_Formlar
                 return "Mobil yazıcı portu açılamadı! Sebep:" + ex.Message;
             }
 
-            SP.WriteLine(Turkceyecevir(Stoklar()));
+            try
+            {
+                SP.WriteLine(Turkceyecevir(Stoklar()));
+            }
+            catch (Exception ex)
+            {
+                SP.Close();
+                return "Yazıcıya yazdırılırken bir sorun oluştu. Sebep:" + ex.Message;
+            }
             try
             {
                 if (SP.IsOpen) SP.Close();

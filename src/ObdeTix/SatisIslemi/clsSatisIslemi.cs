@@ -34,9 +34,10 @@ namespace ObdeTix.SatisIslemi
         {
             // Packs the time as hour×2^24 + minute×2^16 + second×2^8, so the low byte is always
             // zero and the value still fits an int at 23:59:59. For example, 14:05:09 gives
-            // 234881024 + 327680 + 2304 = 235211008. DateTime.Now is read three times, so the
-            // parts can come from either side of a second boundary.
-            int saat = DateTime.Now.Hour * 65536 * 256 + DateTime.Now.Minute * 65536 + DateTime.Now.Second * 256;
+            // 234881024 + 327680 + 2304 = 235211008. The clock is read once, so all three parts
+            // come from the same moment.
+            DateTime simdi = DateTime.Now;
+            int saat = simdi.Hour * 65536 * 256 + simdi.Minute * 65536 + simdi.Second * 256;
 
 
             // New slips are stored as not transferred and not deleted. BOLGE and PLAKA_ID come

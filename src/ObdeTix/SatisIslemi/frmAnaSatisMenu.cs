@@ -397,15 +397,15 @@ namespace ObdeTix.SatisIslemi
                 var diger = fis.Urunler.Where(x => x.ItemID == fis.Urunler[dataGrid1.CurrentCell.RowNumber].ItemID).Sum(x => x.Miktar) - fis.Urunler[dataGrid1.CurrentCell.RowNumber].Miktar;
                 frmUrunSatisBilgisiEkrani frm = new frmUrunSatisBilgisiEkrani("", 0, fis.Kodu, fis.Urunler[dataGrid1.CurrentCell.RowNumber],0,diger);
                 frm.ShowDialog();
-                // The edited product replaces every line with the same ItemID, and each keeps its
-                // own line number.
-                if (frm.secilen.ItemID != 0)
+                // The edited product replaces only the line that was double-clicked, which keeps
+                // its own line number. A dialog closed without a choice leaves the slip as it was.
+                if (frm.secilen != null && frm.secilen.ItemID != 0)
                 {
                     if (fis.Urunler.Select(x => x.ItemID).Contains(frm.secilen.ItemID))
                     {
                         for (int i = 0; i < fis.Urunler.Count; i++)
                         {
-                            if (fis.Urunler[i].ItemID == frm.secilen.ItemID)
+                            if (i == dataGrid1.CurrentCell.RowNumber)
                             {
                                 frm.secilen.SatirID = fis.Urunler[i].SatirID;
                                 fis.Urunler[i] = frm.secilen;

@@ -42,15 +42,15 @@ namespace ObdeTix.Sevkiyatlar
                             case ResultCodes.OPERATION_IN_PROGRESS:
                                 return;
                             case ResultCodes.DECODE_SCAN_TIMEOUT:
-                                new frmMessagaBox(frmMessagaBox.gelisTipi.Hata, "Scan Timeout Exceeded");
+                                new frmMessagaBox(frmMessagaBox.gelisTipi.Hata, "Scan Timeout Exceeded").ShowDialog();
                                 break;
                             default:
-                                new frmMessagaBox(frmMessagaBox.gelisTipi.Hata, e.DecodeException.Message);
+                                new frmMessagaBox(frmMessagaBox.gelisTipi.Hata, e.DecodeException.Message).ShowDialog();
                                 break;
                         }
                     }
                     else
-                        new frmMessagaBox(frmMessagaBox.gelisTipi.Hata, e.Exception.Message);
+                        new frmMessagaBox(frmMessagaBox.gelisTipi.Hata, e.Exception.Message).ShowDialog();
                 }
             }
             catch (Exception ex)
@@ -153,7 +153,9 @@ namespace ObdeTix.Sevkiyatlar
         {
             // Binding the empty list on load sets up the column styles before any item is added.
             GridDuzenle();
-            cmbPlaka.DataSource = clsSevkiyatIslemleri.Ornekle.Depolar();
+            // When the server cannot be read the plate list stays empty and the message says why.
+            try { cmbPlaka.DataSource = clsSevkiyatIslemleri.Ornekle.Depolar(); }
+            catch (Exception ex) { new frmMessagaBox(frmMessagaBox.gelisTipi.Hata, ex.Message).ShowDialog(); }
         }
 
         #endregion

@@ -776,20 +776,22 @@ namespace ObdeTix.Sevkiyatlar
             frmUrunSatisBilgisiEkrani secilenUrun;
             if (fis.Urunler.Count > 0)
             {
+                // The dialog gets the double-clicked line and, as already added, the quantity of
+                // the other lines of the same product.
                 secilenUrun = new frmUrunSatisBilgisiEkrani("", 0, fis.Kodu,
-                     fis.Urunler.Where(x => x.ItemID == fis.Urunler[dataGrid1.CurrentCell.RowNumber].ItemID).ToList().FirstOrDefault(),
-                 1, fis.Urunler.Where(x => x.ItemID == fis.Urunler[dataGrid1.CurrentCell.RowNumber].ItemID).Sum(x => x.Miktar));
+                     fis.Urunler[dataGrid1.CurrentCell.RowNumber],
+                 1, fis.Urunler.Where(x => x.ItemID == fis.Urunler[dataGrid1.CurrentCell.RowNumber].ItemID).Sum(x => x.Miktar) - fis.Urunler[dataGrid1.CurrentCell.RowNumber].Miktar);
 
                 secilenUrun.ShowDialog();
                 if (secilenUrun.secilen != null && secilenUrun.secilen.ItemID != 0)
                 {
-                    // Every line carrying the edited product is replaced by the returned item,
-                    // each keeping its own SatirID, so the row order shown in the grid is kept.
+                    // Only the double-clicked line is replaced by the returned item, keeping its
+                    // own SatirID, so the other lines and the row order shown in the grid stay.
                     if (fis.Urunler.Select(x => x.ItemID).Contains(secilenUrun.secilen.ItemID))
                     {
                         for (int i = 0; i < fis.Urunler.Count; i++)
                         {
-                            if (fis.Urunler[i].ItemID == secilenUrun.secilen.ItemID)
+                            if (i == dataGrid1.CurrentCell.RowNumber)
                             {
                                 secilenUrun.secilen.SatirID = fis.Urunler[i].SatirID;
                                 fis.Urunler[i] = secilenUrun.secilen;

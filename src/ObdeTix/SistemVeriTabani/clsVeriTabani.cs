@@ -46,8 +46,8 @@ namespace ObdeTix.SistemVeriTabani
                 System.IO.File.Delete(clsTools.Path+ "\\data\\RBS.sdf");
                 
             }
-            SqlCeEngine engine = new SqlCeEngine(clsTools.MyConnect);
-            engine.CreateDatabase();
+            using (SqlCeEngine engine = new SqlCeEngine(clsTools.MyConnect))
+                engine.CreateDatabase();
 
             //TABLOLAR
             return TablolariOlustur();
@@ -127,10 +127,10 @@ namespace ObdeTix.SistemVeriTabani
 
         public DataTable tabloKontrol()
         {
-            // The left join keeps a table with no columns as a single row with a NULL column name.
-            // Rows are sorted by table name, then by column name, and both result columns are
-            // called name.
-            string sorgu = @"SELECT tb.name, cl.name FROM SYS.tables as tb left outer join sys.columns as cl on tb.object_id = cl.object_id order by 1,2";
+            // The compact engine has no sys catalog views; its INFORMATION_SCHEMA views list the
+            // tables and their columns. The left join keeps a table with no columns as a single
+            // row with a NULL column name. Rows are sorted by table name, then by column name.
+            string sorgu = @"SELECT tb.TABLE_NAME, cl.COLUMN_NAME FROM INFORMATION_SCHEMA.TABLES as tb left outer join INFORMATION_SCHEMA.COLUMNS as cl on tb.TABLE_NAME = cl.TABLE_NAME order by 1,2";
             var dt = MyDBJop.Ornekle.CeExecuteReader(clsTools.MyConnect, sorgu,CommandType.Text);
             return dt;
         }

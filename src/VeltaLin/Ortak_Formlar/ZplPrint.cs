@@ -166,9 +166,9 @@ namespace VeltaLin.Ortak_Formlar
             deger = deger.Replace('Ü', 'U');
             deger = deger.Replace('Ö', 'O');
 
-            // Bare line feeds inside the text become CR LF, the same break that Start puts between
-            // commands.
-            deger = deger.Replace("\n", "\r\n");
+            // Line feeds inside the text become CR LF, the same break that Start puts between
+            // commands; a CR LF already in the text stays a single CR LF.
+            deger = deger.Replace("\r\n", "\n").Replace("\n", "\r\n");
             
             return deger;
         }
