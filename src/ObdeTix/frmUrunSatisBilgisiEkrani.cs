@@ -595,8 +595,9 @@ namespace ObdeTix
                    new KomutArgumanlari_() { Parametre = dr[1]._ToIntegerR(), ParametreAdi = "@KALAN" });
 
 
-            // The stock label and the price are read again from the local table after all
-            // updates, so a product left with no active price shows 0 and EKLE refuses it.
+            // The stock, the remaining quantity and the price are read again from the local
+            // table after all updates, so a product left with no active price shows 0 and EKLE
+            // refuses it.
             lblMiktar.Text = MyDBJop.Ornekle.CeExecuteScalar_Int(clsTools.MyConnect, "SELECT KALAN FROM URUN WHERE URUNREF = " + lblKodu.Tag._ToIntegerR(),
                         CommandType.Text).ToString();
             lblKalan.Text = (lblMiktar.Text._ToIntegerR() - lblEklenen.Text._ToIntegerR())._ToString();
