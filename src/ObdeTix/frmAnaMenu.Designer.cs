@@ -329,7 +329,7 @@ namespace ObdeTix
             this.btnVersiyonuYenile.Size = new System.Drawing.Size(234, 18);
             this.btnVersiyonuYenile.Text = "Versiyon Kontrolü Yapılamadı";
             this.btnVersiyonuYenile.TextAlign = System.Drawing.ContentAlignment.TopCenter;
-            this.btnVersiyonuYenile.ParentChanged += new System.EventHandler(this.btnSystemGuncelle_Click);
+            this.btnVersiyonuYenile.Click += new System.EventHandler(this.btnSystemGuncelle_Click);
             // 
             // frmAnaMenu
             // 

@@ -184,17 +184,21 @@ namespace ObdeTix
                     btnVersiyonuYenile.Text = "Yeni Sürüm: " + yeniVersiyon.ToString("N");
                     btnSystemGuncelle.Click -= btnSystemGuncelle_Click;
                     btnSystemGuncelle.Click += btnSystemGuncelle_Click;
+                    btnVersiyonuYenile.Click -= btnSystemGuncelle_Click;
+                    btnVersiyonuYenile.Click += btnSystemGuncelle_Click;
                 }
                 else
                 {
                     btnVersiyonuYenile.Text = "Güncel Sürüm: " + uygulamaVersiyon.ToString("N");
                     btnSystemGuncelle.Click -= btnSystemGuncelle_Click;
+                    btnVersiyonuYenile.Click -= btnSystemGuncelle_Click;
                 }
             }
             else
             {
                 btnVersiyonuYenile.Text = "Versiyon Kontrolü Yapılamadı";
                 btnSystemGuncelle.Click -= btnSystemGuncelle_Click;
+                btnVersiyonuYenile.Click -= btnSystemGuncelle_Click;
             }
         }
 
