@@ -146,10 +146,8 @@ namespace ObdeTix.Classlar
                 SqlCeDataReader rdr = cmd.ExecuteReader();
                 ds.Load(rdr);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                SqlCeException exc = ex as SqlCeException;
-                string str = ex.Message;
             }
             finally
             {
@@ -194,9 +192,8 @@ namespace ObdeTix.Classlar
                 // or -1 rows also gives false, the same result as a caught error.
                 Sonuc = cmd.ExecuteNonQuery() > 0;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string ex1 = ex.Message;
             }
             finally
             {
@@ -239,16 +236,8 @@ namespace ObdeTix.Classlar
                 // 4. No row at all gives null, which converts to 0.
                 Sonuc = Convert.ToInt32(cmd.ExecuteScalar());
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                // The cast sits in its own try so that a failure which is not a SqlCeException,
-                // such as a conversion error, is swallowed here and the method still returns 0.
-                try
-                {
-                    SqlCeException ext = (SqlCeException)ex;
-                }
-                catch (Exception) { }
-
                 // A failed query and a real count of zero both come back as 0, so callers cannot
                 // tell them apart.
                 Sonuc = 0;
@@ -297,9 +286,8 @@ namespace ObdeTix.Classlar
                 if (Sonuc == null)
                     Sonuc = "";
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                SqlCeException ext = ex as SqlCeException;
                 Sonuc = 0;
             }
             finally
@@ -342,11 +330,10 @@ namespace ObdeTix.Classlar
                 // culture, so the decimal separator depends on regional settings.
                 Sonuc = Convert.ToDecimal(cmd.ExecuteScalar());
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 // A failed query or a NULL result gives 0.
                 Sonuc = 0;
-                SqlCeException ext = ex as SqlCeException;
             }
             finally
             {
@@ -395,9 +382,8 @@ namespace ObdeTix.Classlar
                 // throws skips the remaining ones.
                 tran.Commit(); //islemleri veri tabanina yaz
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                SqlCeException ext = ex as SqlCeException;
                 Sonuc = false;
                 // tran is still null when Open or BeginTransaction failed, and then there is
                 // nothing to roll back.
@@ -534,9 +520,8 @@ namespace ObdeTix.Classlar
                 // the statement succeeded.
                 Sonuc = cmd.ExecuteNonQuery() > 0;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                SqlException exc = ex as SqlException;
             }
             finally
             {
@@ -585,9 +570,8 @@ namespace ObdeTix.Classlar
                 // Rounds in the same way, so 3.5 gives 4. No row gives 0.
                 Sonuc = Convert.ToInt32(cmd.ExecuteScalar());
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                SqlException exc = ex as SqlException;
                 Sonuc = 0;
             }
             finally
@@ -637,9 +621,8 @@ namespace ObdeTix.Classlar
                 if (Sonuc == null)
                     Sonuc = "";
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                SqlException exc = ex as SqlException;
                 Sonuc = 0;
             }
             finally
@@ -686,10 +669,9 @@ namespace ObdeTix.Classlar
                 // No row converts to 0, the same value as a caught error.
                 Sonuc = Convert.ToDecimal(cmd.ExecuteScalar());
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 Sonuc = 0;
-                SqlException exc = ex as SqlException;
             }
             finally
             {
@@ -742,9 +724,8 @@ namespace ObdeTix.Classlar
                 // This is reached only when every command in the batch succeeded.
                 tran.Commit(); //islemleri veri tabanina yaz
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                SqlException exc = ex as SqlException;
                 Sonuc = false;
                 // tran is null if Open or BeginTransaction threw, and then no rollback is
                 // attempted.
