@@ -53,7 +53,7 @@ namespace ObdeTix
                     al.ShowDialog();
                     this.Enabled = false;
 
-                    try { clsVeriGuncelleme.Guncelleme(al._urun, al._fiyat, al._cari, al._cariUrunGrubu, al._kullanicilar); }
+                    try { clsVeriGuncelleme.Guncelleme(al._urun, al._fiyat, al._cari, al._urunGrubu, al._kullanicilar); }
                     catch (Exception ex) { new frmMessagaBox(frmMessagaBox.gelisTipi.Hata, ex.Message).ShowDialog(); }
                     this.Enabled = true;
                 }
@@ -66,7 +66,7 @@ namespace ObdeTix
                         al.ShowDialog();
                         this.Enabled = false;
 
-                        try { clsVeriGuncelleme.Guncelleme(al._urun, al._fiyat, al._cari, al._cariUrunGrubu, al._kullanicilar); }
+                        try { clsVeriGuncelleme.Guncelleme(al._urun, al._fiyat, al._cari, al._urunGrubu, al._kullanicilar); }
                         catch (Exception ex) { new frmMessagaBox(frmMessagaBox.gelisTipi.Hata, ex.Message).ShowDialog(); }
                         this.Enabled = true;
                     }

@@ -21,15 +21,14 @@ namespace MinoDor.VeriGuncelleme
         public bool _cari { get; set; }
         public bool _urun { get; set; }
         public bool _fiyat { get; set; }
-        public bool _cariUrunGrubu { get; set; }
+        public bool _urunGrubu { get; set; }
         public bool _kullanicilar { get; set; }
         private void btnOnayla_Click(object sender, EventArgs e)
         {
             _cari = chkCariler.Checked;
             _urun = chkUrun.Checked;
             _fiyat = chkOzelFiyat.Checked;
-            // Holds the product group box, not a customer choice.
-            _cariUrunGrubu = chkUrunGrubu.Checked;
+            _urunGrubu = chkUrunGrubu.Checked;
             _kullanicilar = chkKullanicilar.Checked;
 
             this.Close(); 

@@ -7,10 +7,10 @@ namespace ObdeTix.Classlar
     /// </summary>
     public sealed class KomutArgumanlari_
     {
-        private string paramterenAdi;
-        private object paramatreDegeri;
+        private string parametreAdi;
+        private object parametreDegeri;
 
-        public string ParametreAdi { get => paramterenAdi; set => paramterenAdi = value; }
-        public object Parametre { get => paramatreDegeri; set => paramatreDegeri = value; }
+        public string ParametreAdi { get => parametreAdi; set => parametreAdi = value; }
+        public object Parametre { get => parametreDegeri; set => parametreDegeri = value; }
     }
 }

@@ -22,6 +22,6 @@ namespace ObdeTix.Classlar
         /// <summary>
         /// Whether Komut is SQL text or a stored procedure name.
         /// </summary>
-        public CommandType KomtTipi { get => komutTipi; set => komutTipi = value; }
+        public CommandType KomutTipi { get => komutTipi; set => komutTipi = value; }
     }
 }
