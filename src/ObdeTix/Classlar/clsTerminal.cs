@@ -115,13 +115,13 @@ namespace ObdeTix.Classlar
         /// </summary>
         internal static decimal CheckUpdates(ref string strx)
         {
-            decimal _ver = (decimal)0.0;
+            decimal _ver = 0m;
             XmlTextReader r = new XmlTextReader("https://updates.example/files/products/projects/app/app_vehicle.xml");
             r.XmlResolver = null;
             try
             {
                 System.Net.ServicePointManager.Expect100Continue = false;
-                decimal major = (decimal)0;
+                decimal major = 0m;
 
                 while (r.Read())
                 {
@@ -134,9 +134,8 @@ namespace ObdeTix.Classlar
             }
             catch (Exception ex)
             {
-                string str = ex.Message;
-                str = strx = ex.StackTrace;
-                _ver = (decimal)-1.0;
+                strx = ex.StackTrace;
+                _ver = -1m;
             }
             finally
             {

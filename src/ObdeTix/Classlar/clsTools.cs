@@ -102,7 +102,7 @@ namespace ObdeTix.Classlar
         {
             get
             {
-                DateTime result; ;
+                DateTime result;
                 int x = (int)DateTime.Now.DayOfWeek;
                 // Weeks run Monday to Sunday. DayOfWeek counts Sunday as 0, so Sunday steps back 6
                 // days, and Wednesday (3) steps back 2.

@@ -30,7 +30,7 @@ namespace ObdeTix.VeriGuncelleme
             int x = 0;
 
             if (urunGrubu)
-                total += MyDBJop.Ornekle.ExecuteScalar_Int(clsTools.YouConnect, string.Format("SELECT COUNT(*) FROM URUN_GURUPLARI WITH(NOLOCK)"));
+                total += MyDBJop.Ornekle.ExecuteScalar_Int(clsTools.YouConnect, "SELECT COUNT(*) FROM URUN_GURUPLARI WITH(NOLOCK)");
 
             if (urun)
             {
@@ -46,7 +46,7 @@ namespace ObdeTix.VeriGuncelleme
                 total += MyDBJop.Ornekle.ExecuteScalar_Int(clsTools.YouConnect, string.Format("SELECT COUNT(LOGICALREF) FROM LG_{0}_CLCARD WHERE CARDTYPE <> 22 AND ACTIVE=0 AND SPECODE5 = @ACIKLAMA", clsTools.FrmNo), KomutArgumanlari: new KomutArgumanlari_[] { new KomutArgumanlari_() { Parametre = clsUser.Aciklama, ParametreAdi = "@ACIKLAMA" } });
 
             if (fiyat)
-                total += MyDBJop.Ornekle.ExecuteScalar_Int(clsTools.YouConnect, "SELECT COUNT(ID) FROM OZEL_FIYAT WHERE TARIH_2 >= @TARIH".Replace("{0}", clsTools.FrmNo), KomutArgumanlari: new KomutArgumanlari_[] { new KomutArgumanlari_() { Parametre = DateTime.Now._ToDateTimeOnly(), ParametreAdi = "@TARIH" } });
+                total += MyDBJop.Ornekle.ExecuteScalar_Int(clsTools.YouConnect, "SELECT COUNT(ID) FROM OZEL_FIYAT WHERE TARIH_2 >= @TARIH", KomutArgumanlari: new KomutArgumanlari_[] { new KomutArgumanlari_() { Parametre = DateTime.Now._ToDateTimeOnly(), ParametreAdi = "@TARIH" } });
 
             // All selected groups may be empty on the server. Keeping total at least 1 stops the
             // progress formula 100 * x / total from dividing by zero.
@@ -165,7 +165,7 @@ namespace ObdeTix.VeriGuncelleme
                     spl.ShowProgress(100 * ++x / total, "Miktarlar Çekiliyor");
                     // The ID list is built once here rather than once per stock row, as the price loop
                     // does.
-                    var t1 = yard.Select(o => o.ID).ToList();
+                    var yuklenenIDler = yard.Select(o => o.ID).ToList();
 
                     MyDBJop.Ornekle.CeExecuteNonQuery(clsTools.MyConnect, "UPDATE URUN SET KALAN = 0");
                     // Stock is the sum of positive ONHAND for the user's warehouse, one row per item.
@@ -176,7 +176,7 @@ namespace ObdeTix.VeriGuncelleme
                         int _progress = 100 * ++x / total;
                         spl.ShowProgress(_progress, "Miktarlar Kaydediliyor");
 
-                        if (t1.Contains(item[0]._ToIntegerR()))
+                        if (yuklenenIDler.Contains(item[0]._ToIntegerR()))
                         {
                             if (results.ReadAbsolute(yard.First(o => o.ID == item[0]._ToIntegerR()).Index))
                             {
@@ -462,8 +462,8 @@ namespace ObdeTix.VeriGuncelleme
                     int _progress = 100 * ++x / total;
                     spl.ShowProgress(_progress, "Cariye Siparişler Aktarılıyor");
 
-                    // OKUNDU starts at 0, so the query at 448 can pick this order up for the vehicle
-                    // in ARAC_ID.
+                    // OKUNDU starts at 0, so the vehicle in ARAC_ID picks this order up with the
+                    // fetch further down at its own day end.
                     int insert = MyDBJop.Ornekle.ExecuteScalar_Int(clsTools.YouConnect, "INSERT INTO CARIYE_SIPARIS_B (TARIH, CARI_ID, KODU, UNVAN, TOPLAM, IND_MIKTAR, MAS_MIKTAR, GENEL_TOPLAM, PLAKA_ID, AKTARILDI, SIL, BOLGE, ARAC_ID, DURUM, TYPE_, OKUNDU) VALUES (@TARIH, @CARI_ID, @KODU, @UNVAN, @TOPLAM, @IND_MIKTAR, @MAS_MIKTAR, @GENEL_TOPLAM, @PLAKA_ID, 0, @SIL, @BOLGE, @ARAC_ID, @DURUM, @TYPE, 0); SELECT SCOPE_IDENTITY()", KomutTimeOut: 60, KomutArgumanlari: new KomutArgumanlari_[] {
                         new KomutArgumanlari_()
                         {
@@ -600,7 +600,7 @@ namespace ObdeTix.VeriGuncelleme
                 sonuc.Clear();
                 // Local DURUM 2 becomes 3 on both sides. The server row is addressed by LOGO_ID and
                 // the local row by its own ID.
-                foreach (DataRow item in MyDBJop.Ornekle.CeExecuteReader(clsTools.MyConnect, string.Format("SELECT LOGO_ID, ID FROM CARIYE_SIPARIS_B WHERE DURUM = 2 AND TYPE_ = 1")).Rows)
+                foreach (DataRow item in MyDBJop.Ornekle.CeExecuteReader(clsTools.MyConnect, "SELECT LOGO_ID, ID FROM CARIYE_SIPARIS_B WHERE DURUM = 2 AND TYPE_ = 1").Rows)
                 {
                     MyDBJop.Ornekle.ExecuteNonQuery(clsTools.YouConnect, string.Format("UPDATE CARIYE_SIPARIS_B SET DURUM = 3 WHERE ID IN ({0})", item[0]._ToIntegerR()));
                     MyDBJop.Ornekle.CeExecuteNonQuery(clsTools.MyConnect, string.Format("UPDATE CARIYE_SIPARIS_B SET DURUM = 3 WHERE ID IN ({0})", item[1]._ToIntegerR()));
@@ -608,7 +608,7 @@ namespace ObdeTix.VeriGuncelleme
 
                 // Server orders at DURUM 3 for this plate become 4 on both sides. Locally they are
                 // found by LOGO_ID, since that column holds the server ID.
-                query = string.Format("SELECT ID FROM CARIYE_SIPARIS_B WHERE PLAKA_ID = @PLAKA_ID AND DURUM = 3");
+                query = "SELECT ID FROM CARIYE_SIPARIS_B WHERE PLAKA_ID = @PLAKA_ID AND DURUM = 3";
                 foreach (DataRow item in MyDBJop.Ornekle.ExecuteReader(clsTools.YouConnect, query, KomutArgumanlari: new KomutArgumanlari_[] { new KomutArgumanlari_() { Parametre = clsUser.Plaka, ParametreAdi = "@PLAKA_ID" } }).Rows)
                 {
                     MyDBJop.Ornekle.ExecuteNonQuery(clsTools.YouConnect, string.Format("UPDATE CARIYE_SIPARIS_B SET DURUM = 4 WHERE ID = {0}", item[0]._ToIntegerR()));
