@@ -371,13 +371,13 @@ namespace ObdeTix
             // shows 7.
             lblKalan.Text = (lblMiktar.Text._ToIntegerR() - lblEklenen.Text._ToIntegerR())._ToString();
             // Only tiers for this customer and product code whose date range contains today are
-            // listed. The table is kept in tt so GridDuzenle can map its columns.
-            dataGrid1.DataSource = tt = MyDBJop.Ornekle.CeExecuteReader(clsTools.MyConnect, "SELECT MIN_, MAX_, U_PRC FROM OZEL_FIYAT WHERE CARI_KODU = @CARI_KODU AND TM_KODU = @TM_KODU AND @TARIH BETWEEN TARIH_1 AND TARIH_2", CommandType.Text, new KomutArgumanlari_() { Parametre = _cariKodu ?? string.Empty, ParametreAdi = "@CARI_KODU" }, new KomutArgumanlari_() { Parametre = lblKodu.Text, ParametreAdi = "@TM_KODU" }, new KomutArgumanlari_() { Parametre = System.DateTime.Now._ToDateTimeOnly(), ParametreAdi = "@TARIH" });
-            GridDuzenle(tt);
+            // listed. The table is kept in fiyatKademeleri so GridDuzenle can map its columns.
+            dataGrid1.DataSource = fiyatKademeleri = MyDBJop.Ornekle.CeExecuteReader(clsTools.MyConnect, "SELECT MIN_, MAX_, U_PRC FROM OZEL_FIYAT WHERE CARI_KODU = @CARI_KODU AND TM_KODU = @TM_KODU AND @TARIH BETWEEN TARIH_1 AND TARIH_2", CommandType.Text, new KomutArgumanlari_() { Parametre = _cariKodu ?? string.Empty, ParametreAdi = "@CARI_KODU" }, new KomutArgumanlari_() { Parametre = lblKodu.Text, ParametreAdi = "@TM_KODU" }, new KomutArgumanlari_() { Parametre = System.DateTime.Now._ToDateTimeOnly(), ParametreAdi = "@TARIH" });
+            GridDuzenle(fiyatKademeleri);
             txtMiktar.Focus();
             txtMiktar.SelectAll();
         }
-        DataTable tt;
+        DataTable fiyatKademeleri;
         /// <summary>
         /// Headers and widths are set by position, so they rely on the column order MIN_, MAX_,
         /// U_PRC of the tier query.

@@ -45,10 +45,10 @@ namespace ObdeTix.IadeAlimi
         public string Aciklamasi { get => __Aciklamasi; set => __Aciklamasi = value; }
         public int Miktar { get => __Miktar; set => __Miktar = value; }
         public double Toplam { get => __Toplam; set => __Toplam = value; }
-        public string A => ArizaliMi ? "Evet" : "Hayır";
+        public string ArizaliMetni => ArizaliMi ? "Evet" : "Hayır";
 
-        int __Miktar2;
-        public int Miktar2 { get => __Miktar2; set => __Miktar2 = value; }
+        int __KayitliMiktar;
+        public int KayitliMiktar { get => __KayitliMiktar; set => __KayitliMiktar = value; }
     }
 
     internal class clsIadeAlimi
@@ -169,9 +169,9 @@ namespace ObdeTix.IadeAlimi
                         Kodu = _satir[1]._ToString(),
                         Aciklamasi = _satir[2]._ToString(),
                         Miktar = _satir[3]._ToIntegerR(),
-                        Miktar2 = _satir[3]._ToIntegerR(),
+                        KayitliMiktar = _satir[3]._ToIntegerR(),
                         Toplam = _satir[4]._ToDoubleR(),
-                        ArizaliMi = (_satir[5]._ToIntegerR() == 1) ? true : false
+                        ArizaliMi = _satir[5]._ToIntegerR() == 1
                     });
                 }
             }

@@ -67,7 +67,7 @@ namespace ObdeTix.IadeAlimi
                 Kodu = gelen.Kodu,
                 Aciklamasi = gelen.Aciklamasi,
                 Miktar = miktar,
-                Miktar2 = gelen.Miktar2,
+                KayitliMiktar = gelen.KayitliMiktar,
                 Toplam = miktar * birimFiyat,
                 ArizaliMi = chkArizali.Checked
             };

@@ -92,7 +92,7 @@ namespace ObdeTix.SatisIslemi
             char ayrac = System.Convert.ToChar(System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
             // Backspace is let through explicitly; other control keys pass because the next test
             // only blocks non-control characters. Nothing stops a second separator being typed.
-            if (ObdeTix.Classlar.clsExtension._ToIntegerR((object)e.KeyChar) == (int)Keys.Back)
+            if (ObdeTix.Classlar.clsExtension._ToIntegerR(e.KeyChar) == (int)Keys.Back)
                 e.Handled = false;
             else if (!Char.IsControl(e.KeyChar) && !Char.IsDigit(e.KeyChar) && e.KeyChar != ayrac)
                 e.Handled = true;

@@ -203,10 +203,10 @@ namespace ObdeTix.SatisIslemi
         {
             // The previous balance is stored in the label's Tag because GridDuzenle reads it from
             // there, so it must be set before the grid is built.
-            var ss = clsCariBakiye.Ornekle.BakiyeGetir(_gelenFis.CariID);
+            var bakiye = clsCariBakiye.Ornekle.BakiyeGetir(_gelenFis.CariID);
 
-            lblOncekiBakiye.Text = ss.ToString("N");
-            lblOncekiBakiye.Tag = ss;
+            lblOncekiBakiye.Text = bakiye.ToString("N");
+            lblOncekiBakiye.Tag = bakiye;
             this.GridDuzenle();
         }
     }
