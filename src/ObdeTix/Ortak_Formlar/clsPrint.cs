@@ -148,14 +148,14 @@ namespace ObdeTix.Ortak_Formlar
                     (_fis.MasMiktar == 0 ? "" : "\nMASRAF TUTAR   : " + _fis.MasMiktar.ToString("N2").PadLeft(14)) +
                 "\nNET TUTAR      : " + _fis.Net.ToString("N2").PadLeft(14) +
                 "\nTOPLAM ÖDEME   : " + _fis.Odemeler.Where(x => x.Type != 3).Sum(x => x.Tutar).ToString("N2").PadLeft(14) + "\n";
-            var onceki = cariBakiye(_fis.CariID);
+            var son = cariBakiye(_fis.CariID);
             // The stored balance is printed as the new balance. The previous balance is derived by
             // taking this receipt's effect off it, e.g. stored 150 and effect 40 print previous
             // 110.00 (B) and new 150.00 (B).
-            var son = onceki - _fis.CariBakiyeEtkisi;
+            var onceki = son - _fis.CariBakiyeEtkisi;
             result += "-----------------------------------------------\n" +
-                "ÖNCEKİ BAKİYE  : " + (son < 0 ? (-1 * son).ToString("N2") + " (A)" : son.ToString("N2") + " (B)").PadLeft(14) +
-                "\nSON BAKİYE     : " + (onceki < 0 ? (-1 * onceki).ToString("N2") + " (A)" : onceki.ToString("N2") + " (B)").PadLeft(14) + "\n" +
+                "ÖNCEKİ BAKİYE  : " + (onceki < 0 ? (-1 * onceki).ToString("N2") + " (A)" : onceki.ToString("N2") + " (B)").PadLeft(14) +
+                "\nSON BAKİYE     : " + (son < 0 ? (-1 * son).ToString("N2") + " (A)" : son.ToString("N2") + " (B)").PadLeft(14) + "\n" +
                 "-----------------------------------------------";
             // Three blank lines follow the last rule, then ESC and 'm' end the output.
             for (int i = 0; i <= 2; i++) { result += "\n"; }
@@ -290,11 +290,11 @@ namespace ObdeTix.Ortak_Formlar
             tmp.AppendLine(ZplPrint.Instance.AddString(ZplPrint.ZebraFont.Zebra_Standard_0_2, 4, 30 + (_fis.Urunler.Count + 2) * 3.2M, "MASRAF TUTAR   : " + _fis.MasMiktar.ToString("N2").PadLeft(14)));
             tmp.AppendLine(ZplPrint.Instance.AddString(ZplPrint.ZebraFont.Zebra_Standard_0_2, 4, 30 + (_fis.Urunler.Count + 3) * 3.2M, "NET TUTAR      : " + _fis.Net.ToString("N2").PadLeft(14)));
             tmp.AppendLine(ZplPrint.Instance.AddString(ZplPrint.ZebraFont.Zebra_Standard_0_2, 4, 30 + (_fis.Urunler.Count + 4) * 3.2M, "TOPLAM ÖDEME   : " + _fis.Odemeler.Where(x => x.Type != 3).Sum(x => x.Tutar).ToString("N2").PadLeft(14)));
-            var onceki = cariBakiye(_fis.CariID);
-            var son = onceki - _fis.CariBakiyeEtkisi;
+            var son = cariBakiye(_fis.CariID);
+            var onceki = son - _fis.CariBakiyeEtkisi;
             tmp.AppendLine(ZplPrint.Instance.AddString(ZplPrint.ZebraFont.Zebra_Standard_0_2, 2, 30 + (_fis.Urunler.Count + 5) * 3.2M, "-----------------------------------------------"));
-            tmp.AppendLine(ZplPrint.Instance.AddString(ZplPrint.ZebraFont.Zebra_Standard_0_2, 4, 30 + (_fis.Urunler.Count + 6) * 3.2M, "ÖNCEKİ BAKİYE  : " + (son < 0 ? (-1 * son).ToString("N2") + " (A)" : son.ToString("N2") + " (B)").PadLeft(14)));
-            tmp.AppendLine(ZplPrint.Instance.AddString(ZplPrint.ZebraFont.Zebra_Standard_0_2, 4, 30 + (_fis.Urunler.Count + 7) * 3.2M, "SON BAKİYE     : " + (onceki < 0 ? (-1 * onceki).ToString("N2") + " (A)" : onceki.ToString("N2") + " (B)").PadLeft(14)));
+            tmp.AppendLine(ZplPrint.Instance.AddString(ZplPrint.ZebraFont.Zebra_Standard_0_2, 4, 30 + (_fis.Urunler.Count + 6) * 3.2M, "ÖNCEKİ BAKİYE  : " + (onceki < 0 ? (-1 * onceki).ToString("N2") + " (A)" : onceki.ToString("N2") + " (B)").PadLeft(14)));
+            tmp.AppendLine(ZplPrint.Instance.AddString(ZplPrint.ZebraFont.Zebra_Standard_0_2, 4, 30 + (_fis.Urunler.Count + 7) * 3.2M, "SON BAKİYE     : " + (son < 0 ? (-1 * son).ToString("N2") + " (A)" : son.ToString("N2") + " (B)").PadLeft(14)));
             tmp.AppendLine(ZplPrint.Instance.AddString(ZplPrint.ZebraFont.Zebra_Standard_0_2, 2, 30 + (_fis.Urunler.Count + 8) * 3.2M, "-----------------------------------------------"));
             tmp.AppendLine(ZplPrint.Instance.End());
 
