@@ -30,7 +30,7 @@ namespace ObdeTix.MasrafEkle
             this.gelenID = ID;
         }
 
-        private void btn1_Click(object sender, EventArgs e)
+        private void btnSec_Click(object sender, EventArgs e)
         {
             // Copies the button text as the description and selects the amount so the driver can
             // type over it.
@@ -39,18 +39,18 @@ namespace ObdeTix.MasrafEkle
             this.txtTutar.SelectAll();
         }
 
-        private void btn2_Click(object sender, EventArgs e)
+        private void btnSil_Click(object sender, EventArgs e)
         {
             if (MessageBox.Show("Seçilen Kayıt Hızlı Aramadan Çıkarılacaktır.\nOnaylıyor musunuz?", "Kullanıcı Bilgisi", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
             {
-                Button IDS = sender as Button;
-                MyDBJop.Ornekle.CeExecuteNonQuery(clsTools.MyConnect, String.Format("DELETE FROM OZEL WHERE ID = {0}", IDS.Tag._ToIntegerR()), System.Data.CommandType.Text, new KomutArgumanlari_[0]);
+                Button btnSil = sender as Button;
+                MyDBJop.Ornekle.CeExecuteNonQuery(clsTools.MyConnect, String.Format("DELETE FROM OZEL WHERE ID = {0}", btnSil.Tag._ToIntegerR()), System.Data.CommandType.Text, new KomutArgumanlari_[0]);
                 foreach (Control ctl in this.Controls)
                 {
                     // Both the pick button and its "SİL" button carry the same OZEL ID in Tag, so
                     // this hides the pair. The fixed buttons have Tag 0, so a zero ID would hide
                     // them too.
-                    if (ctl.Tag._ToIntegerR() == IDS.Tag._ToIntegerR()) ctl.Visible = false;
+                    if (ctl.Tag._ToIntegerR() == btnSil.Tag._ToIntegerR()) ctl.Visible = false;
                 }
 
             }
@@ -132,7 +132,7 @@ namespace ObdeTix.MasrafEkle
                 // delete button.
                 buton.Tag = 0;
                 buton.Text = Kodu;
-                buton.Click += btn1_Click;
+                buton.Click += btnSec_Click;
                 this.Controls.Add(buton);
                 sayac++;
             }
@@ -146,14 +146,14 @@ namespace ObdeTix.MasrafEkle
                 buton.Size = new Size(198, 20);
                 buton.Tag = Kodu[0]._ToIntegerR();
                 buton.Text = Kodu[1]._ToString();
-                buton.Click += btn1_Click;
+                buton.Click += btnSec_Click;
                 Button buton2 = new Button();
                 buton2.Anchor = (AnchorStyles.Top | AnchorStyles.Right);
                 buton2.Location = new Point(207, 81 + (sayac * 21));
                 buton2.Size = new Size(30, 20);
                 buton2.Tag = Kodu[0]._ToIntegerR();
                 buton2.Text = "SİL";
-                buton2.Click += btn2_Click;
+                buton2.Click += btnSil_Click;
                 this.Controls.Add(buton);
                 this.Controls.Add(buton2);
                 sayac++;

@@ -27,12 +27,12 @@ namespace ObdeTix.Ortak_Formlar
                 // Each saved record gets a pick button and a delete button on the same row, both
                 // tagged with REF. Rows are 21 px apart starting at y = 32, so the first row sits
                 // just below GERİ and the second at y = 53.
-                Button _this = new Button() { Anchor = (AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right), Location = new System.Drawing.Point(3, 11 + (yerlestir * 21)), Size = new System.Drawing.Size(198, 20), Tag = clsExtension._ToIntegerR(rw[0]), Text = string.Format("{0}|{1}", clsExtension._ToString(rw[1]), clsExtension._ToString(rw[2])) };
-                _this.Click += new EventHandler(btn1_Click);
-                Button _this2 = new Button() { Anchor = (AnchorStyles.Top | AnchorStyles.Right), Location = new System.Drawing.Point(207, 11 + (yerlestir++ * 21)), Size = new System.Drawing.Size(30, 20), Tag = clsExtension._ToIntegerR(rw[0]), Text = "SİL" };
-                _this2.Click += new EventHandler(btn2_Click);
-                this.Controls.Add(_this);
-                this.Controls.Add(_this2);
+                Button btnSec = new Button() { Anchor = (AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right), Location = new System.Drawing.Point(3, 11 + (yerlestir * 21)), Size = new System.Drawing.Size(198, 20), Tag = clsExtension._ToIntegerR(rw[0]), Text = string.Format("{0}|{1}", clsExtension._ToString(rw[1]), clsExtension._ToString(rw[2])) };
+                btnSec.Click += new EventHandler(btnSec_Click);
+                Button btnSil = new Button() { Anchor = (AnchorStyles.Top | AnchorStyles.Right), Location = new System.Drawing.Point(207, 11 + (yerlestir++ * 21)), Size = new System.Drawing.Size(30, 20), Tag = clsExtension._ToIntegerR(rw[0]), Text = "SİL" };
+                btnSil.Click += new EventHandler(btnSil_Click);
+                this.Controls.Add(btnSec);
+                this.Controls.Add(btnSil);
             }
         }
 
@@ -104,30 +104,30 @@ namespace ObdeTix.Ortak_Formlar
         string aciklama;
         public string _Aciklama { get { return aciklama; } set { aciklama = value; } }
 
-        void btn1_Click(object sender, EventArgs e)
+        void btnSec_Click(object sender, EventArgs e)
         {
             Button _gelen = sender as Button;
             this._ID = clsExtension._ToIntegerR(_gelen.Tag);
             // The caption is "KODU|UNVAN", so a '|' inside the code would shift the split and
             // change both values.
-            this._Kodu = _gelen.Text.Split('|')[0].ToString();
-            this._Aciklama = _gelen.Text.Split('|')[1].ToString();
+            this._Kodu = _gelen.Text.Split('|')[0];
+            this._Aciklama = _gelen.Text.Split('|')[1];
             this.Close();
         }
 
-        void btn2_Click(object sender, EventArgs e)
+        void btnSil_Click(object sender, EventArgs e)
         {
             if (MessageBox.Show("Seçilen Kayıt Hızlı Aramadan Çıkarılacaktır.\nOnaylıyor musunuz?", "Kullanıcı Bilgisi", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
             {
-                Button _this = sender as Button;
+                Button btnSil = sender as Button;
                 // TYP and PLAKA are part of the delete filter, so only this list's record for this
                 // vehicle is removed.
-                MyDBJop.Ornekle.CeExecuteNonQuery(clsTools.MyConnect, "DELETE FROM OZEL WHERE REF = @REF AND TYP = @TYP AND PLAKA = @PLAKA", CommandType.Text, new KomutArgumanlari_ { Parametre = clsExtension._ToIntegerR(_this.Tag), ParametreAdi = "@REF" }, new KomutArgumanlari_ { Parametre = _nerden, ParametreAdi = "@TYP" }, new KomutArgumanlari_ { Parametre = clsExtension._ToString(clsUser.Plaka), ParametreAdi = "@PLAKA" });
+                MyDBJop.Ornekle.CeExecuteNonQuery(clsTools.MyConnect, "DELETE FROM OZEL WHERE REF = @REF AND TYP = @TYP AND PLAKA = @PLAKA", CommandType.Text, new KomutArgumanlari_ { Parametre = clsExtension._ToIntegerR(btnSil.Tag), ParametreAdi = "@REF" }, new KomutArgumanlari_ { Parametre = _nerden, ParametreAdi = "@TYP" }, new KomutArgumanlari_ { Parametre = clsExtension._ToString(clsUser.Plaka), ParametreAdi = "@PLAKA" });
                 foreach (Control cntrl in this.Controls)
                 {
                     // Both buttons of a row share the REF tag, so both are hidden. GERİ has no Tag
                     // and reads as 0, so it would also be hidden if a REF were 0.
-                    if (clsExtension._ToIntegerR(cntrl.Tag) == clsExtension._ToIntegerR(_this.Tag)) cntrl.Visible = false;
+                    if (clsExtension._ToIntegerR(cntrl.Tag) == clsExtension._ToIntegerR(btnSil.Tag)) cntrl.Visible = false;
                 }
             }
         }
