@@ -13,7 +13,7 @@ namespace ObdeTix
 {
     public partial class frmAnaMenu : Form
     {
-        private string xxx = "";
+        private string yeniSurumBilgisi = "";
 
         public frmAnaMenu()
         {
@@ -178,7 +178,7 @@ namespace ObdeTix
                 // Built as major + minor / 10, the way CheckUpdates reads the server's version, so
                 // the two compare alike whatever the device's decimal separator.
                 var uygulamaVersiyon = Assembly.GetExecutingAssembly().GetName().Version.Major + Assembly.GetExecutingAssembly().GetName().Version.Minor / 10m;
-                var yeniVersiyon = clsTerminal.CheckUpdates(ref xxx);
+                var yeniVersiyon = clsTerminal.CheckUpdates(ref yeniSurumBilgisi);
                 if (yeniVersiyon > uygulamaVersiyon)
                 {
                     btnVersiyonuYenile.Text = "Yeni Sürüm: " + yeniVersiyon.ToString("N");

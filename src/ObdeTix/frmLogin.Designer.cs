@@ -13,7 +13,7 @@ namespace ObdeTix
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.TextBox txtSifresi;
         private System.Windows.Forms.PictureBox pictureBox1;
-        private Microsoft.WindowsCE.Forms.InputPanel ınputPanel1;
+        private Microsoft.WindowsCE.Forms.InputPanel inputPanel1;
         private System.Windows.Forms.CheckBox checkBox1;
         private System.Windows.Forms.PictureBox pictureBox2;
         private System.Windows.Forms.ComboBox cmbPlaka;
@@ -54,7 +54,7 @@ namespace ObdeTix
             this.label2 = new System.Windows.Forms.Label();
             this.txtSifresi = new System.Windows.Forms.TextBox();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
-            this.ınputPanel1 = new Microsoft.WindowsCE.Forms.InputPanel(this.components);
+            this.inputPanel1 = new Microsoft.WindowsCE.Forms.InputPanel(this.components);
             this.checkBox1 = new System.Windows.Forms.CheckBox();
             this.pictureBox2 = new System.Windows.Forms.PictureBox();
             this.cmbPlaka = new System.Windows.Forms.ComboBox();

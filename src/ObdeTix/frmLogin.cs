@@ -80,7 +80,7 @@ namespace ObdeTix
 
             if (blnResult)
             {
-                ınputPanel1.Enabled = false;
+                inputPanel1.Enabled = false;
 
                 var f = new frmAnaMenu();
                 f.ShowDialog();
@@ -100,12 +100,12 @@ namespace ObdeTix
 
         private void txtAracPlakasi_GotFocus(object sender, EventArgs e)
         {
-            ınputPanel1.Enabled = checkBox1.Checked;
+            inputPanel1.Enabled = checkBox1.Checked;
         }
 
         private void txtSifresi_GotFocus(object sender, EventArgs e)
         {
-            ınputPanel1.Enabled = checkBox1.Checked;
+            inputPanel1.Enabled = checkBox1.Checked;
         }
 
         private void frmLogin_KeyDown(object sender, KeyEventArgs e)
@@ -118,7 +118,7 @@ namespace ObdeTix
 
         private void txtSifresi_LostFocus(object sender, EventArgs e)
         {
-            ınputPanel1.Enabled = false;
+            inputPanel1.Enabled = false;
         }
 
         private void radioButton2_CheckedChanged(object sender, EventArgs e)

@@ -113,7 +113,7 @@ namespace ObdeTix.Classlar
         /// <summary>
         /// Sunucudaki versiyon dosyasını kontrol et.
         /// </summary>
-        internal static decimal CheckUpdates(ref string strx)
+        internal static decimal CheckUpdates(ref string yeniSurumBilgisi)
         {
             decimal _ver = 0m;
             XmlTextReader r = new XmlTextReader("https://updates.example/files/products/projects/app/app_vehicle.xml");
@@ -127,14 +127,14 @@ namespace ObdeTix.Classlar
                 {
                     if (r.Name == "MajorVer"){ major = Convert.ToDecimal(r.ReadString()); }
                     else if (r.Name == "MinorVer") { major = major + (Convert.ToDecimal(r.ReadString()) / 10); }
-                    else if (r.Name == "New") { strx = r.ReadString(); break; }
+                    else if (r.Name == "New") { yeniSurumBilgisi = r.ReadString(); break; }
                 }
 
                 _ver = major;
             }
             catch (Exception ex)
             {
-                strx = ex.StackTrace;
+                yeniSurumBilgisi = ex.StackTrace;
                 _ver = -1m;
             }
             finally

@@ -39,7 +39,7 @@ namespace ObdeTix.Ortak_Formlar
             this.btnAra = new System.Windows.Forms.Button();
             this.btnHizliArama = new System.Windows.Forms.Button();
             this.btnHizliAramayaEkle = new System.Windows.Forms.Button();
-            this.ınputPanel1 = new Microsoft.WindowsCE.Forms.InputPanel(this.components);
+            this.inputPanel1 = new Microsoft.WindowsCE.Forms.InputPanel(this.components);
             this.SuspendLayout();
             // 
             // mainMenu1
@@ -171,6 +171,6 @@ namespace ObdeTix.Ortak_Formlar
         private System.Windows.Forms.Button btnAra;
         private System.Windows.Forms.Button btnHizliArama;
         private System.Windows.Forms.Button btnHizliAramayaEkle;
-        private Microsoft.WindowsCE.Forms.InputPanel ınputPanel1;
+        private Microsoft.WindowsCE.Forms.InputPanel inputPanel1;
     }
 }

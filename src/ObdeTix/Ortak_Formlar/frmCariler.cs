@@ -49,7 +49,7 @@ namespace ObdeTix.Ortak_Formlar
 
         private void txtVeri_GotFocus(object sender, EventArgs e)
         {
-            ınputPanel1.Enabled = true;
+            inputPanel1.Enabled = true;
         }
 
         private void btnAra_Click(object sender, EventArgs e)

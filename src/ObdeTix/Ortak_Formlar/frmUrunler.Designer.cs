@@ -26,7 +26,7 @@ namespace ObdeTix.Ortak_Formlar
             this.rdKodu = new System.Windows.Forms.RadioButton();
             this.txtVeri = new System.Windows.Forms.TextBox();
             this.dataGrid1 = new System.Windows.Forms.DataGrid();
-            this.ınputPanel1 = new Microsoft.WindowsCE.Forms.InputPanel(this.components);
+            this.inputPanel1 = new Microsoft.WindowsCE.Forms.InputPanel(this.components);
             this.chkKodu = new System.Windows.Forms.CheckBox();
             this.SuspendLayout();
             // 
@@ -170,7 +170,7 @@ namespace ObdeTix.Ortak_Formlar
         private System.Windows.Forms.DataGrid dataGrid1;
         private System.Windows.Forms.MenuItem mnYardim;
         private System.Windows.Forms.MenuItem mnKapat;
-        private Microsoft.WindowsCE.Forms.InputPanel ınputPanel1;
+        private Microsoft.WindowsCE.Forms.InputPanel inputPanel1;
         private System.Windows.Forms.CheckBox chkKodu;
     }
 }

@@ -11,7 +11,7 @@ namespace ObdeTix.Ortak_Formlar
         /// Kept so the KD toggle can restyle the last result without searching again; it is null
         /// before the first search.
         /// </summary>
-        DataTable tt;
+        DataTable sonArama;
         public frmUrunler()
         {
             InitializeComponent();
@@ -42,34 +42,31 @@ namespace ObdeTix.Ortak_Formlar
             get { return _Aciklama; }
             set { _Aciklama = value; }
         }
-        double  _BFyat;
+        double  _BirimFiyat;
 
         public double  BirimFiyat
         {
-            get { return _BFyat; }
-            set { _BFyat = value; }
+            get { return _BirimFiyat; }
+            set { _BirimFiyat = value; }
         }
 
         private void txtVeri_GotFocus(object sender, EventArgs e)
         {
-            this.ınputPanel1.Enabled = true;
+            this.inputPanel1.Enabled = true;
         }
 
         private void btnAra_Click(object sender, EventArgs e)
         {
-            DataTable t;
             if (rdKodu.Checked)
             {
-                tt = t = Classlar.clsGenelVeriler.Ornekle.UrunlerWithCode(txtVeri.Text );
-                dataGrid1.DataSource = t;
+                dataGrid1.DataSource = sonArama = Classlar.clsGenelVeriler.Ornekle.UrunlerWithCode(txtVeri.Text );
             }
             else
             {
-                tt = t = Classlar.clsGenelVeriler.Ornekle.UrunlerWithName(txtVeri.Text );
-                dataGrid1.DataSource = t;
+                dataGrid1.DataSource = sonArama = Classlar.clsGenelVeriler.Ornekle.UrunlerWithName(txtVeri.Text );
             }
 
-            GridDuzenle(tt);
+            GridDuzenle(sonArama);
 
         }
 
@@ -226,7 +223,7 @@ namespace ObdeTix.Ortak_Formlar
 
         private void chkKodu_CheckStateChanged(object sender, EventArgs e)
         {
-            GridDuzenle(tt);
+            GridDuzenle(sonArama);
         }
 
 

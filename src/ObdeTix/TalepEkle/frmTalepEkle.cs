@@ -20,7 +20,7 @@ namespace ObdeTix.TalepEkle
         private System.Windows.Forms.TextBox txtCari;
         private System.Windows.Forms.TextBox txtTalep;
         private System.Windows.Forms.Button btnKaydet;
-        private Microsoft.WindowsCE.Forms.InputPanel ınputPanel1;
+        private Microsoft.WindowsCE.Forms.InputPanel inputPanel1;
         private HSM.Embedded.Decoding.DecodeComponent decodeComponent1;
         private System.ComponentModel.IContainer components = null;
 
@@ -60,7 +60,7 @@ namespace ObdeTix.TalepEkle
             this.btnCariFiltre = new System.Windows.Forms.PictureBox();
             this.txtTalep = new System.Windows.Forms.TextBox();
             this.btnKaydet = new System.Windows.Forms.Button();
-            this.ınputPanel1 = new Microsoft.WindowsCE.Forms.InputPanel(this.components);
+            this.inputPanel1 = new Microsoft.WindowsCE.Forms.InputPanel(this.components);
             this.decodeComponent1 = new HSM.Embedded.Decoding.DecodeComponent(this.components);
             this.SuspendLayout();
             // 
@@ -175,7 +175,7 @@ namespace ObdeTix.TalepEkle
         /// <param name="e"></param>
         void txtTalep_GotFocus(object sender, EventArgs e)
         {
-            ınputPanel1.Enabled = true;
+            inputPanel1.Enabled = true;
         }
 
         void txtCari_KeyPress(object sender, KeyPressEventArgs e)
