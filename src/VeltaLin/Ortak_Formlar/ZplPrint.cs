@@ -97,7 +97,7 @@ namespace VeltaLin.Ortak_Formlar
         {
             // Convert.ToInt32 rounds to the nearest whole dot. For example, 5 units × 7.99 = 39.95
             // gives 40 dots. An exact .5 goes to the even neighbour.
-            decimal deger = birim * (decimal)7.99;
+            decimal deger = birim * 7.99m;
             return Convert.ToInt32(deger);
         }
 
