@@ -410,7 +410,7 @@ namespace ObdeTix.Sevkiyatlar
             this.Menu = this.mainMenu1;
             this.Name = "frmMusteriTalepleriDuzenleme";
             this.Text = "BRINOLOR / MÜŞTERİ TALEPLERİ";
-            this.Load += new System.EventHandler(this.frmAnaSatisMenu_Load);
+            this.Load += new System.EventHandler(this.frmMusteriTalepleriDuzenleme_Load);
             this.panel1.ResumeLayout(false);
             this.panel2.ResumeLayout(false);
             this.ResumeLayout(false);
@@ -438,7 +438,7 @@ namespace ObdeTix.Sevkiyatlar
                 new frmMessagaBox(frmMessagaBox.gelisTipi.Hata, mesaj).ShowDialog();
         }
 
-        private void frmAnaSatisMenu_Load(object sender, EventArgs e)
+        private void frmMusteriTalepleriDuzenleme_Load(object sender, EventArgs e)
         {
             // With ID 0 the product and payment lists start empty; GridDuzenle and ToplamYaz below
             // read fis.Urunler, so it has to exist before they run.
