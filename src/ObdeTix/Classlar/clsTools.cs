@@ -47,8 +47,7 @@ namespace ObdeTix.Classlar
         {
             get
             {
-                string result = System.IO.Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
-                return result;
+                return System.IO.Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
             }
         }
         public static string MyConnect
@@ -118,8 +117,7 @@ namespace ObdeTix.Classlar
             get
             {
                 // Monday plus 6 days is that week's Sunday.
-                DateTime result = FirstWeekDay.AddDays(6)._ToDateTimeOnly();
-                return result;
+                return FirstWeekDay.AddDays(6)._ToDateTimeOnly();
             }
         }
 

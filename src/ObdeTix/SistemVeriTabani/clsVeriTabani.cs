@@ -131,8 +131,7 @@ namespace ObdeTix.SistemVeriTabani
             // tables and their columns. The left join keeps a table with no columns as a single
             // row with a NULL column name. Rows are sorted by table name, then by column name.
             string sorgu = @"SELECT tb.TABLE_NAME, cl.COLUMN_NAME FROM INFORMATION_SCHEMA.TABLES as tb left outer join INFORMATION_SCHEMA.COLUMNS as cl on tb.TABLE_NAME = cl.TABLE_NAME order by 1,2";
-            var dt = MyDBJop.Ornekle.CeExecuteReader(clsTools.MyConnect, sorgu,CommandType.Text);
-            return dt;
+            return MyDBJop.Ornekle.CeExecuteReader(clsTools.MyConnect, sorgu,CommandType.Text);
         }
 
 
